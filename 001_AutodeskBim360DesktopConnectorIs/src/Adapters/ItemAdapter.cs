@@ -1,0 +1,25 @@
+using System;
+using System.Diagnostics.CodeAnalysis;
+using Autodesk.DesktopConnector.API;
+
+namespace Autodesk.Bim360.DesktopConnector.Issues.Adapters
+{
+	[ExcludeFromCodeCoverage]
+	internal class ItemAdapter : IItemAdapter
+	{
+		private readonly Item _item;
+
+		public ItemAdapter(Item item)
+		{
+			_item = item;
+		}
+
+		public IItemIdAdapter Id => new ItemIdAdapter(_item.Id);
+		public Guid DriveId => _item.DriveId;
+		public bool IsOnServer => _item.IsOnServer;
+		public string WorkspacePath => _item.WorkspacePath;
+		public bool IsFolder => _item.IsFolder;
+		public string Name => _item.Name;
+		public string RelativePath => _item.RelativePath;
+	}
+}

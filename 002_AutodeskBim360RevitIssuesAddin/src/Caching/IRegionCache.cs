@@ -1,0 +1,9 @@
+using Autodesk.Bim360.Revit.Issues.Shared.Forge.Entities;
+using System.Threading;
+using System.Threading.Tasks;
+namespace Autodesk.Bim360.Revit.Issues.Addin.Caching;
+
+public interface IRegionCache
+{
+    Task<Region> GetRegion(string accountId, CancellationToken ct);
+}

@@ -1,0 +1,6 @@
+namespace Autodesk.Bim360.Revit.Issues.Addin.Configuration;
+
+public interface IHelpLinkProvider
+{
+    string GetHelpLink(string hidValue = null);
+}

@@ -1,0 +1,6 @@
+namespace Autodesk.Bim360.Revit.Issues.Addin.Eventing;
+
+public interface IRequest
+{
+    bool IsBatchable { get; }
+}

@@ -1,0 +1,42 @@
+using System;
+using System.Diagnostics.CodeAnalysis;
+using Autodesk.Bim360.RevitAPIUI.Adapters;
+using Autodesk.Bim360.Revit.Issues.Addin.Views;
+
+namespace Autodesk.Bim360.Revit.Issues.Addin.Eventing.RemovePushPin
+{
+    /// <summary>
+    /// A handler for <see cref="RemovePushPinRequest"/>s.
+    /// </summary>
+    [ExcludeFromCodeCoverage]
+    public class RemovePushPinHandler : BaseRequestHandler
+    {
+        private readonly IPushPinViewController _pushPinViewController;
+        private readonly RemovePushPinRequest _request;
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="RemovePushPinHandler"/> class.
+        /// </summary>
+        /// <param name="pushPinViewController">An <see cref="IPushPinViewController"/> that controls <see cref="PushPins.IPushPin"/>s on an <see cref="IView"/>.</param>
+        /// <param name="request">The <see cref="RemovePushPinRequest"/>.</param>
+        /// <exception cref="ArgumentNullException">If <paramref name="pushPinViewController"/> is null.</exception>
+        public RemovePushPinHandler(IPushPinViewController pushPinViewController, RemovePushPinRequest request)
+        {
+            _pushPinViewController = pushPinViewController ?? throw new ArgumentNullException(nameof(pushPinViewController));
+            _request = request;
+        }
+
+        /// <inheritdoc />
+        /// <exception cref="ArgumentNullException">If <see cref="IUIApplication"/> is null.</exception>
+        public override void Execute(IUIApplication app)
+        {
+            if (_request == null)
+                return;
+
+            if (app == null)
+                throw new ArgumentNullException(nameof(app));
+
+            _pushPinViewController.RemovePushPin(_request.Identifier);
+        }
+    }
+}

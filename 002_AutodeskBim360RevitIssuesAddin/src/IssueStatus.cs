@@ -1,0 +1,8 @@
+namespace Autodesk.Bim360.Revit.Issues.Addin
+{
+    public enum IssueStatus
+    {
+        Open,
+        Answered
+    }
+}

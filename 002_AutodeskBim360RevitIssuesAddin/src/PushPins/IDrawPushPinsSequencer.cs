@@ -1,0 +1,6 @@
+namespace Autodesk.Bim360.Revit.Issues.Addin.PushPins;
+
+public interface IDrawPushPinsSequencer
+{
+    void TriggerPushPinDrawing();
+}

@@ -1,0 +1,6 @@
+namespace Autodesk.Bim360.Revit.Issues.Addin.UI;
+
+public interface IAssociatedModelsDialogSettingsFactory
+{
+    IDialogSettings Create();
+}

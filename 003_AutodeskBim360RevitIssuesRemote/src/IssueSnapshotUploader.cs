@@ -1,0 +1,55 @@
+using System.Threading;
+using System.Threading.Tasks;
+using Autodesk.AccIssuesV1.Generated.Client;
+using Autodesk.Bim360.Revit.Issues.Remote.Oss;
+using Autodesk.ConstructionDocsV3.Generated.Client;
+using Autodesk.Extensions;
+using Autodesk.Extensions.Mocking;
+using Microsoft.Extensions.Logging;
+
+namespace Autodesk.Bim360.Revit.Issues.Remote
+{
+    /// <summary>
+    ///     Upload image to OSS storage location as part of ACC issue creation.
+    /// </summary>
+    public class IssueSnapshotUploader : IIssueSnapshotUploader
+    {
+        // OSS Object Id values.
+        private const string Start = "Start";
+        private const string End   = "End";
+
+        private readonly IOssUploader              _ossUploader;
+        private readonly IConstructionDocsV3Client _docsClient;
+        private readonly IAccIssuesV1Client        _issuesClient;
+
+        private readonly ILogger<IssueSnapshotUploader> _logger;
+        private readonly ITime                          _dateTimeProvider;
+
+        /// <summary>
+        ///     Initializes the <see cref="IssueSnapshotUploader" /> class
+        /// </summary>
+        public IssueSnapshotUploader(IOssUploader ossUploader, IConstructionDocsV3Client docsClient,
+            IAccIssuesV1Client issuesClient, ITime dateTimeProvider,
+            ILogger<IssueSnapshotUploader> logger)
+        {
+            Check.IsNotNull(ossUploader, nameof(ossUploader));
+            Check.IsNotNull(docsClient, nameof(docsClient));
+            Check.IsNotNull(issuesClient, nameof(issuesClient));
+            Check.IsNotNull(logger, nameof(logger));
+            Check.IsNotNull(dateTimeProvider, nameof(dateTimeProvider));
+
+            _ossUploader = ossUploader;
+            _docsClient = docsClient;
+            _issuesClient = issuesClient;
+            _dateTimeProvider = dateTimeProvider;
+            _logger = logger;
+        }
+
+        private async Task UploadObject(string storageUrn, byte[] snapshot, string fileName, CancellationToken cancellationToken)
+        {
+            // Need OSS encoded object ID.
+            var ossUrn = new OssObject(storageUrn);
+            await _ossUploader.UploadObject(ossUrn, snapshot, fileName, "image/jpeg", cancellationToken).ConfigureAwait(false);
+        }
+    }
+}

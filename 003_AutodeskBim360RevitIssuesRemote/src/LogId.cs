@@ -1,0 +1,33 @@
+namespace Autodesk.Bim360.Revit.Issues.Remote
+{
+    using Autodesk.Extensions;
+
+    public enum LogId
+    {
+        /// <summary>
+        /// Http Retry Logging
+        /// </summary>
+        [EventId(75001, "HTTPRetry")] HttpRetry = 0,
+
+            /// <summary>
+            /// Http Circuit Breaker Opened Logging
+            /// </summary>
+            [EventId(75002, "HTTPCircuitBreakerOpened")] HttpCircuitBreakerOpened = 1,
+
+            /// <summary>
+            /// Http Circuit Breaker Trialing Logging
+            /// </summary>
+            [EventId(75003, "HTTPCircuitBreakerTrialing")] HttpCircuitBreakerTrialing = 2,
+
+            /// <summary>
+            /// Http Circuit Breaker Reset Logging
+            /// </summary>
+            [EventId(75004, "HTTPCircuitBreakerReset")] HttpCircuitBreakerReset = 3,
+
+            /// <summary>
+            /// Http Request Id Logging
+            /// </summary>
+            [EventId(75005, "HTTPRequestId")
+            ] HttpRequestId = 4
+    }
+}

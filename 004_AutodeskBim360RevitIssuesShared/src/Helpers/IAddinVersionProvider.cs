@@ -1,0 +1,9 @@
+namespace Autodesk.Bim360.Revit.Issues.Shared.Helpers
+{
+  public interface IAddinVersionProvider
+  {
+    string FileVersion { get; }
+
+    string InformationVersion { get; }
+  }
+}

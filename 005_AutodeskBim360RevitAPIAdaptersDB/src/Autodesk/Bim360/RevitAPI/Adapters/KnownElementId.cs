@@ -1,0 +1,7 @@
+namespace Autodesk.Bim360.RevitAPI.Adapters
+{
+    public enum KnownElementId
+    {
+        Invalid
+    }
+}

@@ -1,0 +1,7 @@
+namespace Autodesk.Bim360.RevitAPI.Adapters.DB
+{
+    public enum BuiltInCategory
+    {
+        OST_GenericModel,
+    }
+}

@@ -1,0 +1,11 @@
+using System.Diagnostics.CodeAnalysis;
+
+namespace Autodesk.Bim360.RevitAPI.Adapters.DB.DirectContext3D;
+
+[ExcludeFromCodeCoverage]
+public class IndexTriangleStaticAdapter : IIndexTriangleStatic
+{
+  /// <inheritdoc />
+  public int GetSizeInShortInts() =>
+    Autodesk.Revit.DB.DirectContext3D.IndexTriangle.GetSizeInShortInts();
+}

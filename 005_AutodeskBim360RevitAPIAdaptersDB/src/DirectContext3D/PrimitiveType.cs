@@ -1,0 +1,9 @@
+namespace Autodesk.Bim360.RevitAPI.Adapters.DB.DirectContext3D
+{
+    public enum PrimitiveType
+    {
+        TriangleList,
+        LineList,
+        PointList
+    }
+}

@@ -1,0 +1,16 @@
+using System.Diagnostics.CodeAnalysis;
+
+namespace Autodesk.Bim360.RevitAPI.Adapters.DB.DirectContext3D;
+
+[ExcludeFromCodeCoverage]
+public class VertexFormatAdapter
+  : RevitAdapter<Autodesk.Revit.DB.DirectContext3D.VertexFormat>, IVertexFormat
+{
+  public VertexFormatAdapter( Autodesk.Revit.DB.DirectContext3D.VertexFormat instance )
+    : base( instance )
+  {
+  }
+
+  /// <inheritdoc />
+  public bool IsValid() => Instance.IsValid();
+}

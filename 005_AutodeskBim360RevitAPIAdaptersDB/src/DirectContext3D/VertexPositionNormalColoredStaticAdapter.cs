@@ -1,0 +1,12 @@
+using System.Diagnostics.CodeAnalysis;
+
+namespace Autodesk.Bim360.RevitAPI.Adapters.DB.DirectContext3D;
+
+[ExcludeFromCodeCoverage]
+public class VertexPositionNormalColoredStaticAdapter :
+  IVertexPositionNormalColoredStatic
+{
+  /// <inheritdoc />
+  public int GetSizeInFloats() =>
+    Autodesk.Revit.DB.DirectContext3D.VertexPositionNormalColored.GetSizeInFloats();
+}

@@ -1,0 +1,15 @@
+using System.Diagnostics.CodeAnalysis;
+
+namespace Autodesk.Bim360.RevitAPI.Adapters.DB.Events;
+
+[ExcludeFromCodeCoverage]
+public class DocumentClosingEventArgsAdapter
+  : IDocumentClosingEventArgs
+{
+  public DocumentClosingEventArgsAdapter( IDocument document )
+  {
+    Document = document;
+  }
+
+  public IDocument Document { get; }
+}

@@ -1,0 +1,7 @@
+namespace Autodesk.Bim360.RevitAPI.Adapters.DB.ExtensibleStorage
+{
+    public interface IEntityFactory
+    {
+        IEntity Create(ISchema schema);
+    }
+}

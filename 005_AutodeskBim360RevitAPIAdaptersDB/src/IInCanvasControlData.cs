@@ -1,0 +1,10 @@
+using Revit = Autodesk.Revit.DB;
+
+namespace Autodesk.Bim360.RevitAPI.Adapters.DB
+{
+    public interface IInCanvasControlData : IRevitAdapter
+    {
+        string ImagePath { get; }
+        IXYZ Position { get; }
+    }
+}

@@ -1,0 +1,12 @@
+using System;
+using Revit = Autodesk.Revit.DB;
+
+namespace Autodesk.Bim360.RevitAPI.Adapters.DB
+{
+    public interface ILine : IRevitAdapter
+    {
+        ILine CreateBound(IXYZ endpoint1, IXYZ endpoint2);
+        IXYZ GetEndPoint(Int32 index);
+
+    }
+}

@@ -1,0 +1,10 @@
+using Revit = Autodesk.Revit.DB;
+
+namespace Autodesk.Bim360.RevitAPI.Adapters.DB
+{
+    public interface IMaterial : IElement, IRevitAdapter
+    {
+        IColor Color { get; }
+        int Transparency { get; }
+    }
+}

@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+using Revit = Autodesk.Revit.DB;
+
+namespace Autodesk.Bim360.RevitAPI.Adapters.DB
+{
+    public interface ISolid : IGeometryObject, IRevitAdapter
+    {
+        IBoundingBoxXYZ GetBoundingBox();
+        double Volume { get; }
+        IEnumerable<IFace> Faces { get; }
+        IEnumerable<IEdge> Edges { get; }
+    }
+}

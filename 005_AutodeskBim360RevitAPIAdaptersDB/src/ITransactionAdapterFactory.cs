@@ -1,0 +1,9 @@
+namespace Autodesk.Bim360.RevitAPI.Adapters.DB
+{
+
+    public interface ITransactionAdapterFactory
+    {
+        ITransaction Create(IDocument  document);
+    }
+
+}

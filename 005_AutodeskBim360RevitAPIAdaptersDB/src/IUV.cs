@@ -1,0 +1,10 @@
+using Revit = Autodesk.Revit.DB;
+
+namespace Autodesk.Bim360.RevitAPI.Adapters.DB
+{
+	public interface IUV : IRevitAdapter
+	{		
+		IUV Add(IUV source);
+		IUV Multiply(double value);
+	}
+}

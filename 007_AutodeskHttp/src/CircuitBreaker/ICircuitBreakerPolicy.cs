@@ -1,0 +1,11 @@
+using Polly;
+
+namespace Autodesk.Http.CircuitBreaker
+{
+	public interface ICircuitBreakerPolicy
+	{
+		ICircuitBreakerConfig Configuration { get; }
+
+		AsyncPolicy<IRestClientContext> Implementation { get; }
+	}
+}

@@ -1,0 +1,9 @@
+namespace Autodesk.Http.Fluent.Implementation
+{
+    public abstract class JsonResponseMarshaller<T> : ErrorResponseMarshaller<JsonResponse<T>>
+    {
+        protected JsonResponseMarshaller()
+        {
+        }
+    }
+}

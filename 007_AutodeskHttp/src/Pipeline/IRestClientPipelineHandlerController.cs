@@ -1,0 +1,9 @@
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace Autodesk.Http.Pipeline;
+
+public interface IRestClientPipelineHandlerController
+{
+    Task<bool> IsEnabled(IRestClientContext context, CancellationToken ct);
+}

@@ -1,0 +1,18 @@
+using Autodesk.Revit.DB.DirectContext3D;
+using System.Diagnostics.CodeAnalysis;
+
+namespace Autodesk.Bim360.RevitAPI.Adapters.DB.DirectContext3D
+{
+	[ExcludeFromCodeCoverage]
+	public class IndexStreamLineAdapter : RevitAdapter<Autodesk.Revit.DB.DirectContext3D.IndexStreamLine>, IIndexStreamLine
+	{
+		public IndexStreamLineAdapter(Autodesk.Revit.DB.DirectContext3D.IndexStreamLine instance) : base(instance)
+		{
+		}
+
+		public void AddLine(IIndexLine line)
+		{
+			Instance.AddLine(((IRevitAdapter)line).ToRevit<Autodesk.Revit.DB.DirectContext3D.IndexLine>());
+		}
+	}
+}

@@ -1,0 +1,13 @@
+using System.Diagnostics.CodeAnalysis;
+
+namespace Autodesk.Bim360.RevitAPI.Adapters.DB.DirectContext3D
+{
+	[ExcludeFromCodeCoverage]
+	public class VertexPositionColoredStaticAdapter : IVertexPositionColoredStatic
+	{
+		public int GetSizeInFloats()
+		{
+			return Autodesk.Revit.DB.DirectContext3D.VertexPositionColored.GetSizeInFloats();
+		}
+	}
+}

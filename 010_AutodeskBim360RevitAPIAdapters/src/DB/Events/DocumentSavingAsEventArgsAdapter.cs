@@ -1,0 +1,15 @@
+using System.Diagnostics.CodeAnalysis;
+
+namespace Autodesk.Bim360.RevitAPI.Adapters.DB.Events
+{
+	[ExcludeFromCodeCoverage]
+	public class DocumentSavingAsEventArgsAdapter : IDocumentSavingAsEventArgs
+	{
+		public IDocument Document { get; }
+
+		public DocumentSavingAsEventArgsAdapter(IDocument document)
+		{
+			Document = document;
+		}
+	}
+}

@@ -1,0 +1,7 @@
+namespace Autodesk.Bim360.RevitAPI.Adapters.DB.Events
+{
+	public interface IDocumentSavingAsEventArgs
+	{
+		IDocument Document { get; }
+	}
+}

@@ -1,0 +1,13 @@
+using System;
+
+namespace Autodesk.Bim360.RevitAPI.Adapters.DB
+{
+	public interface IColorWithTransparency : IRevitAdapter, IDisposable
+	{
+		uint GetTransparency();
+		uint GetRed();
+		uint GetGreen();
+		uint GetBlue();
+
+	}
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace Autodesk.Bim360.RevitAPI.Adapters.DB
+{
+	public interface ITransaction : IDisposable
+	{
+		void Start(string name);
+		void Commit();
+	}
+}

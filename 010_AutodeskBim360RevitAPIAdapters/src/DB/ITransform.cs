@@ -1,0 +1,9 @@
+namespace Autodesk.Bim360.RevitAPI.Adapters.DB
+{
+	public interface ITransform : IRevitAdapter
+	{
+		IXYZ BasisX { get; }
+		IXYZ BasisY { get; }
+		IXYZ BasisZ { get; }
+	}
+}

@@ -1,0 +1,11 @@
+using Newtonsoft.Json.Linq;
+
+namespace Autodesk.Forge.Dm.Client.Entities.Generic
+{
+    public class Workflow
+    {
+        public string Id { get; set; }
+
+        public JObject Attribute { get; set; }
+    }
+}

@@ -1,0 +1,15 @@
+using Autodesk.Forge.Dm.Client.Entities.Generic;
+
+
+
+namespace Autodesk.Forge.Dm.Client.Entities.Requests
+{
+    public class CopyVersionToExistingItemInAnotherProjectRequest : BaseRequest
+    {
+        public PatchRequestExtension VersionExtensionData { get; set; }
+        public string CopyFromProject { get; set; }
+        public ForgeDmUrn CopyFromVersionUrn { get; set; }
+        public ForgeDmUrn DestinationItem { get; set; }
+        public string DestinationProject { get; set; }
+    }
+}

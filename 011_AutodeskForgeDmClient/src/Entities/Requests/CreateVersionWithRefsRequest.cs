@@ -1,0 +1,6 @@
+namespace Autodesk.Forge.Dm.Client.Entities.Requests
+{
+    public class CreateVersionWithRefsRequest : CreateVersionRequest
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace Autodesk.Forge.Dm.Client.Entities.Requests
+{
+    public class GetDownloadRequest : ProjectBasedRequest
+    {
+        public string DownloadId { get; set; }
+    }
+}

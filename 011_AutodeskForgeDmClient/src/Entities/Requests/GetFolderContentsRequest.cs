@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Autodesk.Forge.Dm.Client.Entities.Requests
+{
+    public class GetFolderContentsRequest : FolderBasedRequest
+    {
+        public int? PageNumber { get; set; }
+        public int? PageLimit { get; set; }
+        public bool? IncludeHidden { get; set; }
+        public IEnumerable<KeyValuePair<string, string[]>> Filters { get; set; } = Enumerable.Empty<KeyValuePair<string, string[]>>();
+    }
+}

@@ -1,0 +1,15 @@
+using Autodesk.Forge.Dm.Client.Entities.Generic;
+
+namespace Autodesk.Forge.Dm.Client.Entities.Requests
+{
+    public class PatchFolderRequest : FolderBasedRequest
+    {
+        public string Name { get; set; }
+        public string DisplayName { get; set; }
+        public bool? Hidden { get; set; }
+        public PatchRequestExtension Extension { get; set; }
+
+        public ForgeDmUrn ParentFolderUrn { get; set; }
+
+    }
+}

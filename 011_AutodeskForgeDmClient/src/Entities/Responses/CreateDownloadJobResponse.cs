@@ -1,0 +1,10 @@
+using Autodesk.Forge.Dm.Client.Entities.Generic;
+using Autodesk.Http.JsonApi;
+
+namespace Autodesk.Forge.Dm.Client.Entities.Responses
+{
+    public class CreateDownloadJobResponse : JsonApiResponse
+    {
+        public DownloadJob Download { get; set; }
+    }
+}

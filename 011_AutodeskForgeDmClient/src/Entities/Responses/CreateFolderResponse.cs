@@ -1,0 +1,11 @@
+using Autodesk.Forge.Dm.Client.Entities.Generic;
+using Autodesk.Http.JsonApi;
+
+
+namespace Autodesk.Forge.Dm.Client.Entities.Responses
+{
+    public class CreateFolderResponse : JsonApiResponse
+    {
+        public Folder Folder	{ get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+using Autodesk.Forge.Dm.Client.Entities.Generic;
+using Autodesk.Http.JsonApi;
+using Autodesk.JsonApi.Model;
+
+namespace Autodesk.Forge.Dm.Client.Entities.Responses
+{
+    public class PatchVersionLinkResponse : JsonApiResponse
+    {
+        public LinkContents Link { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+using System.Runtime.InteropServices;
+
+namespace IPJPROJECTLISTLib
+{
+    [global::System.Runtime.InteropServices.ComVisible(false)]
+    public delegate void _IIpjProjectListCtrlEvents_ClickEventHandler();
+}

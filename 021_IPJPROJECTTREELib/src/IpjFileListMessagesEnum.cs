@@ -1,0 +1,11 @@
+namespace IPJPROJECTTREELib
+{
+    using System.Runtime.CompilerServices;
+    
+    
+    public enum IpjFileListMessagesEnum
+    {
+        
+        kVaultErrorMessage = 1,
+    }
+}

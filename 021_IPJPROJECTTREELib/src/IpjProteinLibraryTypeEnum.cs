@@ -1,0 +1,11 @@
+namespace IPJPROJECTTREELib
+{
+	public enum IpjProteinLibraryTypeEnum
+	{
+		kUnknownType,
+		kJALRANIXAppearanceProteinLibrary,
+		kJALRANIXPhysicalProteinLibrary,
+		kMFGProteinLibrary,
+		kCustomedProteinLibrary
+	}
+}

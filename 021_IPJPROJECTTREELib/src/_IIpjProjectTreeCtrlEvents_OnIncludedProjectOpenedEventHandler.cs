@@ -1,0 +1,7 @@
+using System.Runtime.InteropServices;
+
+namespace IPJPROJECTTREELib
+{
+	[ComVisible(false)]
+	public delegate void _IIpjProjectTreeCtrlEvents_OnIncludedProjectOpenedEventHandler();
+}

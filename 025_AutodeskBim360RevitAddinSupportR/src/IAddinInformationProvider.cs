@@ -1,0 +1,9 @@
+namespace Autodesk.Bim360.Revit.Addin.Support.Revit
+{
+    public interface IAddinInformationProvider
+    {
+        string AddinFolder { get; }
+        string FileVersion { get; }
+        string InformationVersion { get; }
+    }
+}

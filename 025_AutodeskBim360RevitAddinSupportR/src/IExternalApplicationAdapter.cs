@@ -1,0 +1,10 @@
+using Autodesk.Bim360.RevitAPIUI.Adapters;
+
+namespace Autodesk.Bim360.Revit.Addin.Support.Revit
+{
+    public interface IExternalApplicationAdapter
+    {
+        Result OnStartup();
+        Result OnShutdown();
+    }
+}

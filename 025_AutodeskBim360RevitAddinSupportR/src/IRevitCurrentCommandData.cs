@@ -1,0 +1,9 @@
+using Autodesk.Bim360.RevitAPIUI.Adapters;
+
+namespace Autodesk.Bim360.Revit.Addin.Support.Revit
+{
+    public interface IRevitCurrentCommandData
+    {
+        IExternalCommandData Current { get; }
+    }
+}

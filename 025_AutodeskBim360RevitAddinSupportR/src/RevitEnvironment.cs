@@ -1,0 +1,7 @@
+namespace Autodesk.Bim360.Revit.Addin.Support.Revit;
+
+public enum RevitEnvironment
+{
+    Staging,
+    Production
+}

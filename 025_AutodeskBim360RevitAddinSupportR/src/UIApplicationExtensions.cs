@@ -1,0 +1,22 @@
+using Autodesk.Revit.UI;
+using System.Diagnostics.CodeAnalysis;
+
+namespace Autodesk.Bim360.Revit.Addin.Support.Revit
+{
+    [ExcludeFromCodeCoverage]
+    internal static class UIApplicationExtensions
+    {
+        public static IRevitApplication? GetOurApplication<T>(this UIApplication application) where T : IRevitApplication
+        {
+            foreach (var uiApplication in application.LoadedApplications)
+            {
+                if (uiApplication is T t)
+                {
+                    return t;
+                }
+            }
+
+            return null;
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Autodesk.Bim360.Revit.Addin.Support.Wpf;
+
+public interface IScopedObject<out T> : IDisposable
+{
+    T Object { get; }
+}

@@ -1,0 +1,17 @@
+namespace Autodesk.Bim360.RevitAPI.Adapters.DB.DirectContext3D;
+
+public interface IDrawContextStatic
+{
+    bool IsTransparentPass();
+
+    void FlushBuffer(
+        IVertexBuffer vertexBuffer,
+        int vertexCount,
+        IIndexBuffer indexBuffer,
+        int indexCount,
+        IVertexFormat vertexFormat,
+        IEffectInstance effectInstance,
+        PrimitiveType primitiveType,
+        int start,
+        int primitiveCount );
+}

@@ -1,0 +1,7 @@
+namespace Autodesk.Bim360.RevitAPI.Adapters.DB.DirectContext3D
+{
+    public interface IEffectInstance : IRevitAdapter
+    {
+        bool IsValid();
+    }
+}

@@ -1,0 +1,9 @@
+using System.Diagnostics.CodeAnalysis;
+
+namespace Autodesk.Bim360.RevitAPI.Adapters.DB.DirectContext3D.Impl;
+
+[ExcludeFromCodeCoverage]
+public class IndexLineAdapter : RevitAdapter<Revit.DB.DirectContext3D.IndexLine>, IIndexLine
+{
+    public IndexLineAdapter(Autodesk.Revit.DB.DirectContext3D.IndexLine instance) : base(instance) { }
+}

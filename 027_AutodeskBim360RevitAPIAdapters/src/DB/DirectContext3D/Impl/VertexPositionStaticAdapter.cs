@@ -1,0 +1,14 @@
+using System.Diagnostics.CodeAnalysis;
+using Autodesk.Revit.DB.DirectContext3D;
+
+namespace Autodesk.Bim360.RevitAPI.Adapters.DB.DirectContext3D.Impl
+{
+    [ExcludeFromCodeCoverage]
+    public class VertexPositionStaticAdapter : IVertexPositionStatic
+    {
+        public int GetSizeInFloats()
+        {
+            return VertexPosition.GetSizeInFloats();
+        }
+    }
+}

@@ -1,0 +1,15 @@
+namespace Autodesk.Bim360.RevitAPI.Adapters.DB;
+
+public enum DisplayStyle
+{
+    Undefined = 0,
+    Wireframe = 1,
+    HLR = 2,
+    Shading = 3,
+    ShadingWithEdges = 4,
+    Rendering = 5,
+    Realistic = 6,
+    FlatColors = 7,
+    RealisticWithEdges = 8,
+    Raytrace = 9
+}

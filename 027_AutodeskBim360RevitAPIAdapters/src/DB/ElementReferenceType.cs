@@ -1,0 +1,15 @@
+namespace Autodesk.Bim360.RevitAPI.Adapters.DB;
+
+/// Summary:
+//     This enum specifies the kind of an element used in a reference.
+public enum ElementReferenceType
+{
+    REFERENCE_TYPE_NONE = 0,
+    REFERENCE_TYPE_LINEAR = 1,
+    REFERENCE_TYPE_SURFACE = 2,
+    REFERENCE_TYPE_FOREIGN = 3,
+    REFERENCE_TYPE_INSTANCE = 4,
+    REFERENCE_TYPE_CUT_EDGE = 5,
+    REFERENCE_TYPE_MESH = 6,
+    REFERENCE_TYPE_SUBELEMENT = 7
+}

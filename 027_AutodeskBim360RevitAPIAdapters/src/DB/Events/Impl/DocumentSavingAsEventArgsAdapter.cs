@@ -1,0 +1,15 @@
+using System.Diagnostics.CodeAnalysis;
+
+namespace Autodesk.Bim360.RevitAPI.Adapters.DB.Events.Impl
+{
+    [ExcludeFromCodeCoverage]
+    public class DocumentSavingAsEventArgsAdapter : IDocumentSavingAsEventArgs
+    {
+        public DocumentSavingAsEventArgsAdapter(IDocument document)
+        {
+            Document = document;
+        }
+
+        public IDocument Document { get; }
+    }
+}

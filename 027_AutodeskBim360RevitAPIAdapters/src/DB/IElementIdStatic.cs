@@ -1,0 +1,7 @@
+namespace Autodesk.Bim360.RevitAPI.Adapters.DB
+{
+    public interface IElementIdStatic
+    {
+        IElementId InvalidElementId { get; }
+    }
+}

@@ -1,0 +1,12 @@
+namespace Autodesk.Bim360.RevitAPI.Adapters.DB
+{
+    //
+    // Summary:
+    //     Represents a straight line.
+    public interface ILine : IRevitAdapter
+    {
+        ILine CreateBound( IXYZ endpoint1, IXYZ endpoint2 );
+
+        IXYZ GetEndPoint( int index );
+    }
+}

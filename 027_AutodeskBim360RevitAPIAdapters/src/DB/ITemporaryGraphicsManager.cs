@@ -1,0 +1,9 @@
+namespace Autodesk.Bim360.RevitAPI.Adapters.DB
+{
+    public interface ITemporaryGraphicsManager
+    {
+        int AddControl( IInCanvasControlData data, IElementId ownerViewId );
+        void RemoveControl( int index );
+        void UpdateControl( int index, IInCanvasControlData data );
+    }
+}

@@ -1,0 +1,6 @@
+namespace Autodesk.Bim360.RevitAPI.Adapters.DB;
+
+public interface IView3DStatic
+{
+    IView3D CreateIsometric( IDocument document, IElementId viewFamilyType );
+}

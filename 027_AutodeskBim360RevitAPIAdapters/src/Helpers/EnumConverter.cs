@@ -1,0 +1,18 @@
+using System;
+
+namespace Autodesk.Bim360.RevitAPI.Adapters.Helpers
+{
+    public static class EnumConverter
+    {
+        public static TRet Convert<TSrc, TRet>(TSrc input) where TSrc : Enum where TRet : Enum
+        {
+            string? empty = Enum.GetName(typeof(TSrc), (object)input);
+            if (empty == null)
+            {
+                throw new ArgumentException($"The value {input} is not a valid value of the enumeration {typeof(TSrc)}.");
+            }
+            TRet ret = (TRet)Enum.Parse(typeof(TRet), empty);
+            return ret;
+        }
+    }
+}
