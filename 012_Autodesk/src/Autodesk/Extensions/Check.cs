@@ -4,6 +4,7 @@ using SonarQube.Annotations;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
 
 namespace Autodesk.Extensions
@@ -118,7 +119,7 @@ namespace Autodesk.Extensions
                 throw MarkupExceptionType(new ArgumentNullException(argumentName), argumentType);
         }
 
-        public static void IsNotNull<T>([ValidatedNotNull, NoEnumeration, DisallowNull] T o, string argumentName)
+        public static void IsNotNull<T>([ValidatedNotNull, NoEnumeration, DisallowNull] T o, [CallerArgumentExpression(nameof(o))] string argumentName = null)
         {
             IsNotNull(o, argumentName, typeof(T));
         }
@@ -134,7 +135,7 @@ namespace Autodesk.Extensions
             IsNull(o, argumentName, typeof (T));
         }
 
-        public static void IsNotNullOrWhitespace([ValidatedNotNull, NoEnumeration] string o, string argumentName)
+        public static void IsNotNullOrWhitespace([ValidatedNotNull, NoEnumeration] string o, [CallerArgumentExpression(nameof(o))] string argumentName = null)
         {
             IsNotNull(o, argumentName);
             if (string.IsNullOrWhiteSpace(o))

@@ -17,7 +17,7 @@ namespace Autodesk.Extensions
         /// <param name="args"></param>
         public static void LogException(this ILogger logger, string message, Exception exception, params object[] args)
         {
-            Microsoft.Extensions.Logging.LoggerExtensions.LogError(logger, default(EventId), exception, message, args);
+            logger.LogError(default(EventId), exception, message, args);
         }
 
         /// <summary>
@@ -32,7 +32,7 @@ namespace Autodesk.Extensions
         /// <param name="args"></param>
         public static void LogDebugException(this ILogger logger, string message, Exception exception, params object[] args)
         {
-            Microsoft.Extensions.Logging.LoggerExtensions.LogDebug(logger, default(EventId), exception, message, args);
+            logger.LogDebug(default(EventId), exception, message, args);
         }
     }
 }
