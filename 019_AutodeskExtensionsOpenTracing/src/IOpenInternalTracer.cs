@@ -1,0 +1,11 @@
+/*
+ * Starts active spans for in-process work.
+ */
+namespace Autodesk.Extensions.OpenTracing;
+
+public interface IOpenInternalTracer
+{
+    IOpenTracingScope CreateActiveInternalSpan(string operationName);
+
+    IOpenTracingSpan? GetActiveSpan();
+}
