@@ -15,21 +15,21 @@ namespace Autodesk.Bim360.RevitAPI.Adapters.DB
         {
         }
 
-        public int IntegerValue => Instance.IntegerValue;
+        public long Value => Instance.Value;
 
         public bool Equals(ElementId other)
         {
-            return other != null && other.IntegerValue == IntegerValue;
+            return other != null && other.Value == Value;
         }
 
         public bool Equals(IElementId other)
         {
-            return other != null && other.IntegerValue == IntegerValue;
+            return other != null && other.Value == Value;
         }
 
-        public int CompareTo(int other)
+        public int CompareTo(IElementId other)
         {
-            return other.CompareTo(IntegerValue);
+            return other == null ? 1 : Value.CompareTo(other.Value);
         }
 
         public override bool Equals(object obj)
@@ -44,17 +44,17 @@ namespace Autodesk.Bim360.RevitAPI.Adapters.DB
             {
                 return Equals(idAdapter);
             }
-            if (obj is int)
+            if (obj is long)
             {
-                var integer = (int)obj;
-                return integer == IntegerValue;
+                var integer = (long)obj;
+                return integer == Value;
             }
             return false;
         }
 
         public override int GetHashCode()
         {
-            return IntegerValue.GetHashCode();
+            return Value.GetHashCode();
         }
 
         /// <summary>

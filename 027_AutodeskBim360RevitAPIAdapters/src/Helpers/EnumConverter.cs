@@ -4,7 +4,7 @@ namespace Autodesk.Bim360.RevitAPI.Adapters.Helpers
 {
     public static class EnumConverter
     {
-        public static TRet Convert<TSrc, TRet>(TSrc input) where TSrc : Enum where TRet : Enum
+        public static TRet Convert<TSrc, TRet>(this TSrc input) where TSrc : Enum where TRet : Enum
         {
             string? empty = Enum.GetName(typeof(TSrc), (object)input);
             if (empty == null)

@@ -9,6 +9,7 @@
  */
 using System;
 
+using Autodesk.Bim360.RevitAPI.Adapters;
 using Autodesk.Bim360.RevitAPI.Adapters.ApplicationServices;
 using Autodesk.Bim360.RevitAPI.Adapters.ApplicationServices.Impl;
 using Autodesk.Bim360.RevitAPI.Adapters.DB;
@@ -46,6 +47,19 @@ namespace Autodesk.Bim360.RevitAPIUI.Adapters.Impl
         /// Set by the first Dispose call so that later calls do nothing.
         /// </summary>
         private bool _disposedValue;
+
+        public UIControlledApplicationAdapter(Autodesk.Revit.UI.UIControlledApplication instance, IViewFactory viewFactory) : base(instance)
+        {
+            _viewFactory = viewFactory;
+            Instance.Idling += HandleRevitIdling;
+            Instance.ViewActivated += HandleViewActivated;
+            Instance.ViewActivating += HandleViewActivating;
+            Instance.DockableFrameVisibilityChanged += HandleDockableFrameVisibilityChanged;
+
+            _viewAdapterCache = new AdapterCache<RevitView, IView>(v => _viewFactory.Create(v));
+            _documentAdapterCache = new AdapterCache<RevitDocument, IDocument>(d => new DocumentAdapter(d));
+            _controlledApplicationCache = new AdapterCache<RevitControlledApplication, IControlledApplication>(ca => new ControlledApplicationAdapter(ca));
+        }
 
         #region IUIControlledApplication implementation
 
@@ -148,6 +162,7 @@ namespace Autodesk.Bim360.RevitAPIUI.Adapters.Impl
                 {
                     Instance.Idling -= HandleRevitIdling;
                     Instance.ViewActivated -= HandleViewActivated;
+                    Instance.ViewActivating -= HandleViewActivating;
                     Instance.DockableFrameVisibilityChanged -= HandleDockableFrameVisibilityChanged;
                 }
 

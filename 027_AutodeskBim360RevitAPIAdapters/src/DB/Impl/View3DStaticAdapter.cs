@@ -1,5 +1,4 @@
 using System.Diagnostics.CodeAnalysis;
-using Autodesk.Bim360.RevitAPI.Core;
 using Autodesk.Extensions;
 
 namespace Autodesk.Bim360.RevitAPI.Adapters.DB.Impl;

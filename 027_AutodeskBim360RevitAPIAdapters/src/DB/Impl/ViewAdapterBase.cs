@@ -1,6 +1,5 @@
 using System.Diagnostics.CodeAnalysis;
 using Autodesk.Bim360.RevitAPI.Adapters.Helpers;
-using Autodesk.Bim360.RevitAPI.Core;
 
 namespace Autodesk.Bim360.RevitAPI.Adapters.DB.Impl;
 

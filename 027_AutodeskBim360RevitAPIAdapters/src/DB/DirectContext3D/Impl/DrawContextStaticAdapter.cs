@@ -1,6 +1,5 @@
 using System.Diagnostics.CodeAnalysis;
 using Autodesk.Bim360.RevitAPI.Adapters.Helpers;
-using Autodesk.Bim360.RevitAPI.Core;
 using Autodesk.Extensions;
 
 namespace Autodesk.Bim360.RevitAPI.Adapters.DB.DirectContext3D.Impl;

@@ -1,5 +1,4 @@
 using System.Diagnostics.CodeAnalysis;
-using Autodesk.Bim360.RevitAPI.Core;
 using Autodesk.Revit.DB.DirectContext3D;
 
 namespace Autodesk.Bim360.RevitAPI.Adapters.DB.DirectContext3D.Impl;

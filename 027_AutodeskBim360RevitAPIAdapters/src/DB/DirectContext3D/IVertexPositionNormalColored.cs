@@ -1,0 +1,8 @@
+namespace Autodesk.Bim360.RevitAPI.Adapters.DB.DirectContext3D;
+
+/// <summary>
+///     Adapter of a vertex with a position, a normal and a color.
+/// </summary>
+public interface IVertexPositionNormalColored : IRevitAdapter
+{
+}
