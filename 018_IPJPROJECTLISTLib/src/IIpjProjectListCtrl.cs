@@ -217,6 +217,20 @@ namespace IPJPROJECTLISTLib
         public virtual extern void Add([System.Runtime.InteropServices.In, System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string bstrPath);
 
         #endregion
+
+        #region _IIpjProjectListCtrlEvents_Event MEMBERS
+
+        public virtual extern event _IIpjProjectListCtrlEvents_OnOpenEventHandler OnOpen;
+        public virtual extern event _IIpjProjectListCtrlEvents_OnNewEventHandler OnNew;
+        public virtual extern event _IIpjProjectListCtrlEvents_OnDeleteEventHandler OnDelete;
+        public virtual extern event _IIpjProjectListCtrlEvents_OnRenameEventHandler OnRename;
+        public virtual extern event _IIpjProjectListCtrlEvents_OnSelChangeEventHandler OnSelChange;
+        public virtual extern event _IIpjProjectListCtrlEvents_OnSelChangedEventHandler OnSelChanged;
+        public virtual extern event _IIpjProjectListCtrlEvents_MouseDownEventHandler MouseDown;
+        public virtual extern event _IIpjProjectListCtrlEvents_DoubleClickEventHandler DoubleClick;
+        public virtual extern event _IIpjProjectListCtrlEvents_ClickEventHandler Click;
+
+        #endregion
     }
 
     #endregion Control interface declarations

@@ -135,5 +135,7 @@ namespace IPJPROJECTTREELib
         public virtual extern void SaveExplicit();
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0x5d)]
         public virtual extern void GetStylesFolder([In, ComAliasName("IPJPROJECTTREELib.IpjFileGetFolderOptions")] IpjFileGetFolderOptions options, [MarshalAs(UnmanagedType.BStr)] out string pVal, out int pFolderOptions);
+        public virtual extern event _IIpjFileEvents_OnFileChangedEventHandler OnFileChanged;
+        public virtual extern event _IIpjFileEvents_OnFileUnchangedEventHandler OnFileUnchanged;
     }
 }

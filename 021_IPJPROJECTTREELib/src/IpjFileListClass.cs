@@ -52,11 +52,8 @@ namespace IPJPROJECTTREELib
         [return: MarshalAs(UnmanagedType.Interface)]
         public virtual extern IpjFile BrowseForFile([In] int hWnd, [In, MarshalAs(UnmanagedType.BStr)] string bstrDefaultLocation, [In, MarshalAs(UnmanagedType.BStr)] string bstrDefaultFile);
         
-        [MethodImpl(MethodImplOptions.InternalCall)]
-        [SpecialName]
         [DispId(12)]
-        [return: MarshalAs(UnmanagedType.Interface)]
-        public virtual extern IpjFile get_CurrentInventorFile();
+        public virtual extern IpjFile CurrentInventorFile { [MethodImpl(MethodImplOptions.InternalCall), DispId(12)] [return: MarshalAs(UnmanagedType.Interface)] get; }
         
         [MethodImpl(MethodImplOptions.InternalCall)]
         [SpecialName]
@@ -71,5 +68,9 @@ namespace IPJPROJECTTREELib
         [DispId(14)]
         [return: MarshalAs(UnmanagedType.BStr)]
         public virtual extern string GetFileListMessage([In, ComAliasName("IPJPROJECTTREELib.IpjFileListMessages")] IpjFileListMessages which);
+
+        public virtual extern event _IIpjFileListEvents_OnFileAddedEventHandler OnFileAdded;
+        public virtual extern event _IIpjFileListEvents_OnFileRemovedEventHandler OnFileRemoved;
+        public virtual extern event _IIpjFileListEvents_OnCurrentInventorFileChangedEventHandler OnCurrentInventorFileChanged;
     }
 }

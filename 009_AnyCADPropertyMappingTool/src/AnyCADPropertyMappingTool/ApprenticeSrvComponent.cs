@@ -16,7 +16,7 @@ namespace AnyCADPropertyMappingTool
                 {
                     try
                     {
-                        apprenticeSrvComp = Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("C343ED84-A129-11D3-B799-0060B0F159EF"))) as ApprenticeServerComponent; 
+                        apprenticeSrvComp = Activator.CreateInstance(Type.GetType("InventorApprentice.ApprenticeServerComponentClass, Apprentice", true)) as ApprenticeServerComponent; 
                     }
                     catch
                     {

@@ -5,7 +5,7 @@ namespace InventorApprentice
     using System.Runtime.InteropServices;
     using System.Reflection;
 
-    [Guid("9C88D3AA-C3EB-11D3-B79E-0060B0F159EF"), ComImport, InterfaceType(ComInterfaceType.InterfaceIsIDispatch), DefaultMember("Type"), TypeIdentifier]
+    [Guid("9C88D3AA-C3EB-11D3-B79E-0060B0F159EF"), ComImport, InterfaceType(ComInterfaceType.InterfaceIsIDispatch), DefaultMember("Type")]
     public interface HelpManager
     {
         [MethodImpl(MethodImplOptions.PreserveSig), DispId(0x03003404)]
