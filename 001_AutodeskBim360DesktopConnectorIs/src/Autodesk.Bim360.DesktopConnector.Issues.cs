@@ -545,7 +545,7 @@ namespace Autodesk.Bim360.DesktopConnector.Issues
             IWorkspacePathToItemResultAdapter itemLookupResult)
         {
             // Both overloads reduce their different lookup result types to a Result plus a
-            // deferred accessor, so the item is read only when the result is Found.
+            // deferred accessor, so the item is read only when the result is Success.
             return ProcessItemResult(service, drive, itemLookupResult.Result, () =>
             {
                 return itemLookupResult.Item;
@@ -571,7 +571,7 @@ namespace Autodesk.Bim360.DesktopConnector.Issues
         {
             switch (result)
             {
-                case Result.Found:
+                case Result.Success:
                 {
                     // A found item counts only if it belongs to the docs drive selected by
                     // SafeDocsDriveCall and is on the server; an item on another drive or held
@@ -584,13 +584,13 @@ namespace Autodesk.Bim360.DesktopConnector.Issues
 
                     throw new DesktopConnectorFacadeNotFoundException();
                 }
-                case Result.NoSuchDrive:
+                case Result.DriveNotFound:
                     throw new DesktopConnectorFacadeNoDriveException();
-                // NoSuchFile and a Found item that fails the drive or server check throw the same
+                // ItemNotFound and a found item that fails the drive or server check throw the same
                 // exception.
-                case Result.NoSuchFile:
+                case Result.ItemNotFound:
                     throw new DesktopConnectorFacadeNotFoundException();
-                case Result.Unauthorized:
+                case Result.NotLoggedIn:
                     throw new DesktopConnectorFacadeNotLoggedInException();
             }
 

@@ -1,3 +1,5 @@
+using System.Collections.ObjectModel;
+
 namespace Autodesk.DesktopConnector.API
 {
     using System;

@@ -53,11 +53,11 @@ namespace Autodesk.DesktopConnector.API.InfoProxies {
         
         private static System.ServiceModel.Channels.Binding GetBindingForEndpoint(EndpointConfiguration endpointConfiguration) {
             if ((endpointConfiguration == EndpointConfiguration.NetNamedPipeBinding_IAutodeskDriveInformationService)) {
-                System.ServiceModel.NetNamedPipeBinding result = new System.ServiceModel.NetNamedPipeBinding();
+                System.ServiceModel.BasicHttpBinding result = new System.ServiceModel.BasicHttpBinding();
                 result.MaxBufferSize = 2147483647;
                 result.ReaderQuotas = System.Xml.XmlDictionaryReaderQuotas.Max;
                 result.MaxReceivedMessageSize = 2147483647;
-                result.Security.Mode = System.ServiceModel.NetNamedPipeSecurityMode.Transport;
+                result.Security.Mode = System.ServiceModel.BasicHttpSecurityMode.None;
                 return result;
             }
             throw new System.InvalidOperationException(string.Format("Could not find endpoint with name \'{0}\'.", endpointConfiguration));
@@ -87,7 +87,7 @@ namespace Autodesk.DesktopConnector.API.InfoProxies {
         }
         
         internal static AutodeskDriveInformationServiceClient CreateInstance() {
-            AutodeskDriveInformationServiceClient result = new AutodeskDriveInformationServiceClient(new System.ServiceModel.NetNamedPipeBinding() {
+            AutodeskDriveInformationServiceClient result = new AutodeskDriveInformationServiceClient(new System.ServiceModel.BasicHttpBinding() {
                         ReaderQuotas = {
                             MaxStringContentLength = 2147483647,
                         },
@@ -99,7 +99,7 @@ namespace Autodesk.DesktopConnector.API.InfoProxies {
                         ReceiveTimeout = System.TimeSpan.MaxValue,
                         OpenTimeout = System.TimeSpan.MaxValue,
                         CloseTimeout = System.TimeSpan.MaxValue,
-                    }, new System.ServiceModel.EndpointAddress("net.pipe://localhost/Autodesk/InformationService/v1"));
+                    }, Autodesk.DesktopConnector.API.Utils.ServiceAddress.For("net.pipe://localhost/Autodesk/InformationService/v1"));
             if ((result.Channel is System.ServiceModel.IContextChannel contextChannel)) {
                 contextChannel.OperationTimeout = System.TimeSpan.MaxValue;
             }

@@ -403,11 +403,11 @@ namespace Autodesk.DesktopConnector.API.Proxies {
         
         private static System.ServiceModel.Channels.Binding GetBindingForEndpoint(EndpointConfiguration endpointConfiguration) {
             if ((endpointConfiguration == EndpointConfiguration.NetNamedPipeBinding_IDesktopConnectorService)) {
-                System.ServiceModel.NetNamedPipeBinding result = new System.ServiceModel.NetNamedPipeBinding();
+                System.ServiceModel.BasicHttpBinding result = new System.ServiceModel.BasicHttpBinding();
                 result.MaxBufferSize = int.MaxValue;
                 result.ReaderQuotas = System.Xml.XmlDictionaryReaderQuotas.Max;
                 result.MaxReceivedMessageSize = 2147483647;
-                result.Security.Mode = System.ServiceModel.NetNamedPipeSecurityMode.Transport;
+                result.Security.Mode = System.ServiceModel.BasicHttpSecurityMode.None;
                 return result;
             }
             throw new System.InvalidOperationException(string.Format("Could not find endpoint with name \'{0}\'.", endpointConfiguration));
@@ -439,7 +439,7 @@ namespace Autodesk.DesktopConnector.API.Proxies {
 
         internal static DesktopConnectorServiceClient CreateInstance()
         {
-            var binding = new System.ServiceModel.NetNamedPipeBinding();
+            var binding = new System.ServiceModel.BasicHttpBinding();
             binding.ReaderQuotas.MaxStringContentLength = int.MaxValue;
             binding.MaxReceivedMessageSize = 2147483647;
             binding.MaxBufferSize = int.MaxValue;
@@ -450,7 +450,7 @@ namespace Autodesk.DesktopConnector.API.Proxies {
             binding.OpenTimeout = System.TimeSpan.MaxValue;
             binding.CloseTimeout = System.TimeSpan.MaxValue;
 
-            var instance = new DesktopConnectorServiceClient(binding, new System.ServiceModel.EndpointAddress(uriEndpoint));
+            var instance = new DesktopConnectorServiceClient(binding, Utils.ServiceAddress.For(uriEndpoint));
 
             var behavior = new MaxFaultSizeBehavior(int.MaxValue);
             instance.Endpoint.EndpointBehaviors.Add(behavior);

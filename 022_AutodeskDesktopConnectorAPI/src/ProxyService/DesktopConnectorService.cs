@@ -9,6 +9,8 @@ namespace Autodesk.DesktopConnector.API.ProxyService
     using System.Threading.Tasks;
     using InfoProxies;
     using ExecutionContext = Proxies.ExecutionContext;
+    using CometFault = Proxies.CometFault;
+    using ProviderFault = Proxies.ProviderFault;
 
     internal sealed class DesktopConnectorService : WcfClientBase<DesktopConnectorServiceClient, IDesktopConnectorService>,
         IDesktopConnectorService, IDisposable
@@ -154,7 +156,7 @@ namespace Autodesk.DesktopConnector.API.ProxyService
 
         private static void ThrowIfProductNotInstalled(Exception ex)
         {
-            if (ex is EndpointNotFoundException)
+            if (IsEndpointNotFound(ex))
             {
                 // Check the registry to check if Comet is installed at all. It it isn't, then throw the appropriate
                 // exception.
@@ -167,8 +169,23 @@ namespace Autodesk.DesktopConnector.API.ProxyService
             }
         }
 
+        /// <summary>
+        /// Over HTTP, nothing listening at the address shows as a refused connection rather than as EndpointNotFoundException.
+        /// </summary>
+        private static bool IsEndpointNotFound(Exception ex)
+        {
+            return ex is EndpointNotFoundException
+                || (ex is CommunicationException && ex.GetBaseException() is System.Net.Sockets.SocketException { SocketErrorCode: System.Net.Sockets.SocketError.ConnectionRefused });
+        }
+
         internal static string GetInstallIdentityFromRegistry()
         {
+            if (!OperatingSystem.IsWindows())
+            {
+                // No registry here: the service counts as installed where its address is set.
+                return ServiceAddress.Configured == null ? null : "{3118A978-96B3-4787-B7A5-6F883148AE9B}";
+            }
+
             using (var baseKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, Environment.Is64BitOperatingSystem ? RegistryView.Registry64 : RegistryView.Registry32))
             {
                 var subKey = baseKey?.OpenSubKey(@"Software\Autodesk\Comet");
@@ -200,7 +217,7 @@ namespace Autodesk.DesktopConnector.API.ProxyService
                             convertedException = new DesktopConnectorForcedUpdateException();
                         }
                     }
-                    catch (EndpointNotFoundException)
+                    catch (Exception ex) when (IsEndpointNotFound(ex))
                     {
                         convertedException = new DesktopConnectorNotRunningException();
                     }

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Runtime.ExceptionServices;
-using System.Runtime.Remoting.Messaging;
 using System.ServiceModel;
 
 namespace Autodesk.DesktopConnector.API.Utils

@@ -1,0 +1,10 @@
+using Autodesk.DesktopConnector.API;
+
+namespace Autodesk.Bim360.DesktopConnector.Issues.Adapters
+{
+	internal interface IPermanentIdToItemResultAdapter
+	{
+		Result Result { get; }
+		IItemAdapter Item { get; }
+	}
+}
