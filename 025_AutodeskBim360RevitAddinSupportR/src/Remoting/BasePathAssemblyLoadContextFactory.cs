@@ -21,7 +21,7 @@ namespace Autodesk.Bim360.Revit.Addin.Support.Revit.Remoting
         public IBasePathAssemblyLoadContext Create(string basePath, IReadOnlySet<Type> typesToShare)
         {
             var preload = AssemblyLoadContext.Default.Assemblies
-                .Where(x => typesToShare.Intersect(x.GetTypes()).Any())
+                .Where(x => typesToShare.Any(t => t.Assembly == x))
                 .Distinct();
 
             var resolver = new BasePathAssemblyLoadContextResolver(_fileOperations, basePath, new HashSet<Assembly>(preload));

@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Bim360.RevitAPI.Adapters.ApplicationServices;
-using Autodesk.Bim360.RevitAPI.Adapters.DOM;
 using Autodesk.Bim360.RevitAPIUI.Adapters;
 using Autodesk.Bim360.Revit.Addin.Support.Revit;
 using Autodesk.Bim360.Revit.Addin.Support.Revit.Mocking;
