@@ -6,7 +6,6 @@ using Autodesk.Extensions;
 using Autodesk.Forge.Dm.Client;
 using Autodesk.Forge.Dm.Client.Entities.Requests;
 using Autodesk.Http.JsonApi;
-using Autodesk.JsonApi.Generated;
 using Autodesk.JsonApi.Model;
 using Autodesk.Nucleus.CoordinationApp.Client.V1;
 using Autodesk.Nucleus.CoordinationApp.Entities.V1;
@@ -59,9 +58,9 @@ public sealed class ForgeClient : IForgeClient
 
     public async Task<Region> GetRegion(string hubId, CancellationToken cancellationToken) {
         _logger.LogTrace(LogId.Start, $"{nameof(GetRegion)} {Start}");
-        var hub = await _forgeDmClient.GetEnvelope<Autodesk.Forge.Dm.Client.Entities.Responses.GetHubResponse>($"hubs/{hubId}", cancellationToken).ConfigureAwait(false);
+        var hub = await _forgeDmClient.GetHub(new Autodesk.Forge.Dm.Client.Entities.Responses.GetHubRequest { HubId = hubId }, cancellationToken).ConfigureAwait(false);
         _logger.LogTrace(LogId.Start, $"{nameof(GetRegion)} {End}");
-        return Enum.Parse<Region>(hub.Data.Attributes!.Region, true);
+        return Enum.Parse<Region>(hub.Hub.Region, true);
     }
 
     public async Task<Acc2DIssuesPositionsResponse> GetAcc2DIssuesPositions(Guid projectId, IReadOnlyCollection<Acc2DIssueItem> requestedIssues, CancellationToken cancellationToken) {
@@ -75,7 +74,7 @@ public sealed class ForgeClient : IForgeClient
         var response = await _coordinationAppClient.GetIssuesTransforms(projectId, new Acc2dIssuesRequest(acc2IssuesInput), cancellationToken).ConfigureAwait(false);
 
         var result = new Acc2DIssuesPositionsResponse() {
-            Acc2DIssuesPositions = response.Metadata.Issues.Transforms.Select(r => new Acc2DIssuePosition() {
+            Results = response.Metadata.Issues.Transforms.Select(r => new Acc2DIssuePosition() {
                 IssueId = r.IssueId,
                 PlacementTransform = r.PlacementTransform.ToArray()
             }).ToList(),
@@ -97,8 +96,8 @@ public sealed class ForgeClient : IForgeClient
             response.Metadata.Viewables.FirstOrDefault(viewable => viewable.ViewableId == viewableId) ?? throw new Exception("Matching 2d viewable not found") :
             throw new Exception("Version does not have 2d data");
         var transforms = new TwoDimensionalViewableTransforms {
-            CurveTransform = match.CurveTransform.ToArray(),
-            InverseCurveTransform = match.InverseCurveTransform.ToArray()
+            UnitToLmvPageTransform = match.CurveTransform.ToArray(),
+            LmvPageToLocalTransform = match.InverseCurveTransform.ToArray()
         };
         _logger.LogTrace(LogId.Start, $"{nameof(GetTwoDimensionalViewableTransforms)} {End}");
         return transforms;
@@ -113,9 +112,9 @@ public sealed class ForgeClient : IForgeClient
             .ChainSequentiallyAsync(cancellationToken).ConfigureAwait(false);
 
         foreach (var response in responses) {
-            foreach (var res in response) {
-                if (res.TryGetValue("extension", out string? value)) {
-                    JObject metadata = JObject.Parse((string)value);
+            foreach (var res in response.Document.Resources) {
+                if (res.Attributes.TryGetValue("extension", out JToken? value)) {
+                    JObject metadata = (JObject)value;
                     if (metadata.ContainsKey("data")) {
                         var deletedFolderUrns = ((JArray)metadata["data"]!).Values<string>();
                         possiblyDeletedFolders.AddRange(deletedFolderUrns.ToArray()!);
@@ -168,28 +167,17 @@ public sealed class ForgeClient : IForgeClient
 
     public async Task<ModelVersion> GetItem(string hubId, string projectId, string itemId, CancellationToken cancellationToken) {
         _logger.LogTrace(LogId.Start, $"{nameof(GetItem)} {Start}");
-        var response = await _forgeDmClient.GetEnvelope<Autodesk.Forge.Dm.Client.Entities.Responses.GetItemResponse>($"hubs/{hubId}/projects/{projectId}/items/{itemId}?includeDeleted=true", cancellationToken).ConfigureAwait(false);
-
-        DateTime createTime = response.Data.Attributes!.CreateTime!.Value.ToUniversalTime();
-        DateTime lastModifiedTime = response.Data.Attributes!.LastModifiedTime!.Value.ToUniversalTime();
-        DateTime versionCreateTime = response.Data.Attributes!.VersionCreateTime!.Value.ToUniversalTime();
+        var response = await _forgeDmClient.GetItem(new GetItemRequest { Project = projectId, ItemUrn = ForgeDmUrn.FromString(itemId) }, cancellationToken).ConfigureAwait(false);
 
         ModelVersion modelVersion = new ModelVersion() {
-            ItemId = response.Data.Id,
-            DisplayName = response.Data.Attributes!.DisplayName,
-            CreateTime = createTime,
-            CreateUserId = response.Data.Attributes!.CreateUserId,
-            CreateUserName = response.Data.Attributes!.CreateUserName,
-            LastModifiedTime = lastModifiedTime.Ticks == 0 ? createTime : lastModifiedTime,
-            LastModifiedUserId = response.Data.Attributes!.LastModifiedUserId,
-            LastModifiedUserName = response.Data.Attributes!.LastModifiedUserName,
-            VersionCreateTime = versionCreateTime.Ticks == 0 ? createTime : versionCreateTime,
-            VersionCreateUserId = response.Data.Attributes!.VersionCreateUserId,
-            VersionCreateUserName = response.Data.Attributes!.VersionCreateUserName,
-            Hidden = response.Data.Attributes!.Hidden,
-            Reserved = response.Data.Attributes!.Reserved,
-            StorageLocation = response.Data.Relationships!.Storage!.Meta!.Link!.Href,
-            FolderUrn = response.Data.Relationships!.Parent!.Data!.Id
+            AccountId = hubId,
+            ProjectId = projectId,
+            ItemId = response.Item.Id,
+            VersionId = response.Item.TipVersion?.Id,
+            FileName = response.Item.DisplayName,
+            VersionNumber = response.Item.TipVersion?.VersionNumber.ToString(),
+            ParentId = response.Item.ParentFolderUrn?.ToString(),
+            IsDeleted = response.Item.Hidden
         };
 
         _logger.LogTrace(LogId.Start, $"{nameof(GetItem)} {End}");
@@ -224,20 +212,11 @@ public sealed class ForgeClient : IForgeClient
         Autodesk.AccIssuesV1.Generated.Client.Issue issue = await _issuesClient.PostIssueAsync(projectId.ToString(), new IssuePost() {
             AttributesPushpinAttributes = pushpin.Adapt<Autodesk.AccIssuesV1.Generated.Client.PushpinAttributes>(),
             AttributesViewerState = view.Adapt<Autodesk.AccIssuesV1.Generated.Client.ViewerState>(),
-            AttributesIssueSubtypeId = newIssueAttributes.IssueSubtypeId,
             AttributesLocationDetails = newIssueAttributes.LocationDetails,
             AttributesTitle = newIssueAttributes.Title,
             AttributesIssueTypeId = newIssueAttributes.IssueTypeId,
             AttributesDescription = newIssueAttributes.Description,
-            AttributesDueDate = newIssueAttributes.DueDate.ToString(),
-            AttributesLinkedDocuments = newIssueAttributes.LinkedDocuments.Select(doc => new Autodesk.AccIssuesV1.Generated.Client.File {
-                IdType = doc.IdType,
-                OriginalFileName = doc.OriginalFileName,
-                LineageUrn = doc.LineageUrn,
-                Urn = doc.FileUrn,
-                Size = doc.Size,
-                DownloadUrl = doc.DownloadUrl
-            }).ToList()
+            AttributesDueDate = newIssueAttributes.DueDate.ToString()
         }, cancellationToken).ConfigureAwait(false);
         return issue.Id ?? throw new Exception("Created issue does not have an issue id");
     }

@@ -1,3 +1,4 @@
+using System;
 using System.Threading;
 using System.Threading.Tasks;
 using Autodesk.AccIssuesV1.Generated.Client;
@@ -43,6 +44,29 @@ namespace Autodesk.Bim360.Revit.Issues.Remote
             _issuesClient = issuesClient;
             _dateTimeProvider = dateTimeProvider;
             _logger = logger;
+        }
+
+        /// <summary>
+        ///     Creates a storage location in the project, uploads the snapshot there and attaches it to the issue.
+        /// </summary>
+        /// <returns>The storage urn of the uploaded snapshot.</returns>
+        public async Task<string> UploadIssueSnapshot(Guid projectId, Guid issueId, byte[] snapshot, CancellationToken cancellationToken)
+        {
+            Check.IsNotNull(snapshot, nameof(snapshot));
+            _logger.LogTrace(LogId.Start, $"{nameof(UploadIssueSnapshot)} {Start}");
+
+            string fileName = $"Snapshot_{_dateTimeProvider.GetCurrentDateTimeUtc():yyyyMMdd_HHmmss}.jpg";
+            CreateStorageLocationResponse storage = await _docsClient
+                .CreateStorageLocationAsync(projectId, new CreateStorageLocationRequest { FileName = fileName }, cancellationToken)
+                .ConfigureAwait(false);
+            await UploadObject(storage.Urn, snapshot, fileName, cancellationToken).ConfigureAwait(false);
+            await _issuesClient.CreateAttachmentsBatchAsync(projectId.ToString(), issueId.ToString(), new AttachmentsBatchPost
+            {
+                Attachments = new[] { new AttachmentPost { Name = fileName, Urn = storage.Urn, Type = "snapshot" } }
+            }, cancellationToken).ConfigureAwait(false);
+
+            _logger.LogTrace(LogId.Start, $"{nameof(UploadIssueSnapshot)} {End}");
+            return storage.Urn;
         }
 
         private async Task UploadObject(string storageUrn, byte[] snapshot, string fileName, CancellationToken cancellationToken)

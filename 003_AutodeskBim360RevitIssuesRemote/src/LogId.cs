@@ -28,6 +28,16 @@ namespace Autodesk.Bim360.Revit.Issues.Remote
             /// Http Request Id Logging
             /// </summary>
             [EventId(75005, "HTTPRequestId")
-            ] HttpRequestId = 4
+            ] HttpRequestId = 4,
+
+            /// <summary>
+            /// Start and end of a cloud call
+            /// </summary>
+            [EventId(75006, "Start")] Start = 5,
+
+            /// <summary>
+            /// Issue retrieval Logging
+            /// </summary>
+            [EventId(75007, "IssueGet")] IssueGet = 6
     }
 }

@@ -18,12 +18,12 @@ namespace Autodesk.Bim360.Revit.Issues.Remote
             return logLevel switch
             {
                 LogEventLevel.Debug => LogLevel.Debug,
-                LogEventLevel.Information => LogLevel.Info,
+                LogEventLevel.Information => LogLevel.Information,
                 LogEventLevel.Verbose => LogLevel.Trace,
                 LogEventLevel.Warning => LogLevel.Warning,
                 LogEventLevel.Error => LogLevel.Error,
-                LogEventLevel.Fatal => LogLevel.Fatal,
-                _ => LogLevel.Fatal
+                LogEventLevel.Fatal => LogLevel.Critical,
+                _ => LogLevel.Critical
             };
         }
     }

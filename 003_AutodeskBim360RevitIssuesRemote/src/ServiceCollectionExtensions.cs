@@ -92,7 +92,7 @@ public static class ServiceCollectionExtensions
         serviceCollection.TryAddSingleton<IHttpLogging, HttpLogging>();
         // The Debug minimum applies to every Microsoft.Extensions.Logging logger from this
         // container; AddForgeClient also calls this method.
-        serviceCollection.AddLogging(loggingBuilder => loggingBuilder.SetMinimumLevel(LogLevel.Debug)).AddSerilogExtensions();
+        serviceCollection.AddLogging(loggingBuilder => loggingBuilder.SetMinimumLevel(Microsoft.Extensions.Logging.LogLevel.Debug)).AddSerilogExtensions();
         return serviceCollection;
     }
 
@@ -145,18 +145,18 @@ public static class ServiceCollectionExtensions
                 Options.DefaultName,
                 options =>
                 {
-                    options.PipelineModifiers.Add(
-                        (pipeline, _) =>
-                        {
-                            // Swaps the pipeline's BearerTokenHandlerWithUserAgent for one built
-                            // from the shared token provider; it receives appFileVersion, while
-                            // the User-Agent set by the shared defaults uses
-                            // appInformationVersion.
-                            pipeline.ReplaceHandler<BearerTokenHandlerWithUserAgent>((options) => new BearerTokenHandlerWithUserAgent(tokenProv, appName, appFileVersion));
-                        });
+                    // The data-management client signs each request with a bearer token from the
+                    // shared token provider; invalidating its signing refreshes the token.
+                    options.DesktopTokenProvider = _ => Task.FromResult(tokenProv.GetToken());
+                    options.DesktopTokenInvalidate = tokenProv.RefreshToken;
+                    var forgeApiUri = new Uri(configProvider.ForgeApiUri);
+                    options.RestClientOptions = new RestClientOptions
+                    {
+                        Host = new UriFragment { Scheme = forgeApiUri.Scheme, Host = forgeApiUri.Host, Port = forgeApiUri.Port, Path = forgeApiUri.AbsolutePath }
+                    };
                     // Adds the connection lifetime, user agent, request-id handler and retry and
                     // circuit logging that are shared by clients built on this pipeline style.
-                    AddDefaultsToHttpPipelineForAutodeskHttpStyleClients(options, requestIdHeaderFormatter, logger, appName, appInformationVersion);
+                    AddDefaultsToHttpPipelineForAutodeskHttpStyleClients(options.RestClientOptions, requestIdHeaderFormatter, logger, appName, appInformationVersion);
                 });
         });
         serviceCollection.AddForgeDmClientThreeLegged();

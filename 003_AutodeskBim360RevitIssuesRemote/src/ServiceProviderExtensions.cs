@@ -36,6 +36,6 @@ public static class ServiceProviderExtensions
         ILoggerFactory? loggerFactorySerilog = serviceProvider.GetRequiredService<ILoggerFactory>();
         // Passing true hands ownership to the factory, so disposing the factory also disposes this
         // Serilog logger.
-        loggerFactorySerilog.AddSerilog((Serilog.ILogger)loggerFactory, true);
+        loggerFactorySerilog.AddSerilog((global::Serilog.ILogger)loggerFactory, true);
     }
 }
