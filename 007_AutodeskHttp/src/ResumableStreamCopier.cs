@@ -71,7 +71,7 @@ public class ResumableStreamCopier : IResumableStreamCopier
             }
 
             var tracingScope = _tracer.CreateActiveClientSpan(
-                OpenTracingConstants.OperationGetDownloadStream
+                Tracing.OpenTracingConstants.OperationGetDownloadStream
             );
 
             // Rent may return an array longer than bufferSize, and the copy reads up to
@@ -113,7 +113,7 @@ public class ResumableStreamCopier : IResumableStreamCopier
                         currentResponse = resumedResponse;
 
                         tracingScope = _tracer.CreateActiveClientSpan(
-                            OpenTracingConstants.OperationGetDownloadStream
+                            Tracing.OpenTracingConstants.OperationGetDownloadStream
                         );
                     }
                 }

@@ -58,6 +58,26 @@ public class UriStringBuilder
     }
 
     /// <summary>
+    /// Instantiates a URI from the settable pieces of a <see cref="UriFragment" />; null pieces keep their defaults
+    /// </summary>
+    public UriStringBuilder(UriFragment fragment) : this()
+    {
+        if (fragment == null)
+        {
+            return;
+        }
+
+        Scheme = fragment.Scheme ?? Scheme;
+        Host = fragment.Host ?? Host;
+        if (fragment.Port.HasValue)
+        {
+            Port = fragment.Port.Value;
+        }
+        Path = fragment.Path;
+        Query = fragment.Query;
+    }
+
+    /// <summary>
     /// Instantiates a URI using the provided explicit delimiters
     /// </summary>
     public UriStringBuilder(string scheme, string host) : this()
@@ -205,6 +225,11 @@ public class UriStringBuilder
         var cleaned = components.Where(s => s != string.Empty);
 
         return $"/{string.Join("/", cleaned)}";
+    }
+
+    public static string CombinePathComponents(string first, string second)
+    {
+        return CombinePathComponents(ParsePath(first).Concat(ParsePath(second)));
     }
 
     public static Dictionary<string, HashSet<string>> ParseQuery(string query)

@@ -5,6 +5,7 @@ using Autodesk.Extensions.Logging;
 using Autodesk.Forge.Dm.Client.Entities.Generic;
 using Autodesk.Forge.Dm.Client.Entities.Requests;
 using Autodesk.Forge.Dm.Client.Entities.Responses;
+using Autodesk.Forge.Dm.Client.Internal;
 using Autodesk.Forge.Dm.Client.Logging;
 using Autodesk.Http.Fluent;
 using Autodesk.Http.JsonApi;

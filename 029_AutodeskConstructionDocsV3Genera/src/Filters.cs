@@ -1,4 +1,3 @@
-using System = global::System;
 
 namespace Autodesk.ConstructionDocsV3.Generated.Client {
     [System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "13.18.2.0 (NJsonSchema v10.8.0.0 (Newtonsoft.Json v11.0.0.0))")]

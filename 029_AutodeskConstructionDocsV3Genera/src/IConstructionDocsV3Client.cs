@@ -1,4 +1,3 @@
-using System = global::System;
 using System.Threading.Tasks;
 
 namespace Autodesk.ConstructionDocsV3.Generated.Client {

@@ -24,6 +24,11 @@ namespace Autodesk.Http.CircuitBreaker
             return CreatePolicy<TException>(config, null, DefaultBreakCodes);
         }
 
+        public ICircuitBreakerPolicy CreatePolicy<TException>(CircuitBreakerConfig config, Func<TException, bool> exPredicate) where TException : Exception
+        {
+            return CreatePolicy(config, exPredicate, null, DefaultBreakCodes);
+        }
+
         public ICircuitBreakerPolicy CreatePolicy<TException>(CircuitBreakerConfig config, Func<IRestClientContext, bool> predicate, IEnumerable<HttpStatusCode> breakCodes) where TException : Exception
         {
             return CreatePolicy(config, (Func<TException, bool>)null, predicate, breakCodes);

@@ -9,6 +9,8 @@ namespace Autodesk.Http.CircuitBreaker
 	{
 		ICircuitBreakerPolicy CreatePolicy<TException>(CircuitBreakerConfig config) where TException : Exception;
 
+		ICircuitBreakerPolicy CreatePolicy<TException>(CircuitBreakerConfig config, Func<TException, bool> exPredicate) where TException : Exception;
+
 		ICircuitBreakerPolicy CreatePolicy<TException>(CircuitBreakerConfig config, Func<IRestClientContext, bool> predicate, IEnumerable<HttpStatusCode> breakCodes) where TException : Exception;
 
 		ICircuitBreakerPolicy CreatePolicy<TException>(CircuitBreakerConfig config, Func<TException, bool> exPredicate, Func<IRestClientContext, bool> resultPredicate, IEnumerable<HttpStatusCode> breakCodes) where TException : Exception;

@@ -4,7 +4,7 @@ using Autodesk.Http.Retry;
 
 namespace Autodesk.Http.Pipeline
 {
-    internal sealed class EventAccumulatingRetryObserver : IHttpRetryObserver
+    internal sealed class EventAccumulatingRetryObserver : IHttpRetryObserver, IDisposable
     {
         private readonly List<EventHandler<HttpRetryEventArgs>> _retries = new List<EventHandler<HttpRetryEventArgs>>();
     

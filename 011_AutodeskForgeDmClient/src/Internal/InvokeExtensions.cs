@@ -26,13 +26,13 @@ namespace Autodesk.Forge.Dm.Client.Internal
             if (baseRequest != null)
             {
                 result = result
-                            .WithHeader(Constants.RequestIdHeader, baseRequest.RequestId)
-                            .WithHeader(Constants.ImpersonatedUserIdHeader, baseRequest.ImpersonatedUserId)
-                            .WithHeader(Constants.ImpersonatedClientIdHeader, baseRequest.ImpersonatedClientId); // it can be null but we should set this anyway
+                            .WithHeader(Client.Constants.RequestIdHeader, baseRequest.RequestId)
+                            .WithHeader(Client.Constants.ImpersonatedUserIdHeader, baseRequest.ImpersonatedUserId)
+                            .WithHeader(Client.Constants.ImpersonatedClientIdHeader, baseRequest.ImpersonatedClientId); // it can be null but we should set this anyway
 
                 if (baseRequest.IgnoreImpersonatedUserIdOnCaching)
                 {
-                    result = result.WithHeader(Constants.IgnoreImpersonatedUserIdOnCachingHeader, 1);
+                    result = result.WithHeader(Client.Constants.IgnoreImpersonatedUserIdOnCachingHeader, 1);
                 }
             }
 
@@ -58,7 +58,7 @@ namespace Autodesk.Forge.Dm.Client.Internal
             return response;
         }
 
-        public static async Task<JsonApiResponse> GetJsonApi(this IContent invoker, BaseRequest baseRequest, JsonSerializerSettings serializerSettings, CancellationToken ctx)
+        public static async Task<JsonApiResponse> GetJsonApi(this IContent invoker, BaseRequest baseRequest = null, JsonSerializerSettings serializerSettings = null, CancellationToken ctx = default)
         {
             JsonApiResponse response = await invoker
                     .SendingNoBody
@@ -80,7 +80,7 @@ namespace Autodesk.Forge.Dm.Client.Internal
                     .WithStandardForgeDmHeaders(baseRequest)
                     .WithHeader(Autodesk.Http.HeaderNames.Accept, "application/vnd.api+json")
                     .WithExceptionOnFailure(new JsonApiExceptionMarshaller(serializerSettings))
-                    .SendAsync(new ExportJobStatusResponseMarshaller(serializerSettings), ctx)
+                    .SendAsync<GetJobResponse>(new ExportJobStatusResponseMarshaller(serializerSettings), ctx)
                     .ConfigureAwait(false);
 
             return marshaller;
@@ -136,7 +136,7 @@ namespace Autodesk.Forge.Dm.Client.Internal
                         .WithProperties(baseRequest?.Properties)
                         .WithStandardForgeDmHeaders(baseRequest)
                         .WithExceptionOnFailure(new JsonApiExceptionMarshaller(serializerSettings))
-                        .SendAsync(new StreamResponseMarshaller(), ctx)
+                        .SendAsync<StreamResponse>(new StreamResponseMarshaller(), ctx)
                         .ConfigureAwait(false);
 
             return response;

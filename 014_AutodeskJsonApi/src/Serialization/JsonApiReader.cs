@@ -436,6 +436,7 @@ namespace Autodesk.JsonApi.Serialization
                         link.Href = new Uri(href ?? string.Empty, UriKind.Absolute);
                         break;
                     case "meta":
+                        reader.Read(); // Advance to value
                         link.Metadata = (JObject)JToken.ReadFrom(reader);
                         break;
                     default:

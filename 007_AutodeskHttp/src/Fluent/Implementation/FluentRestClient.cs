@@ -5,7 +5,7 @@ using Microsoft.Extensions.DependencyInjection;
 
 namespace Autodesk.Http.Fluent.Implementation
 {
-    public sealed class FluentRestClient : ExtendableFluentRestClient
+    public sealed class FluentRestClient : ExtendableFluentRestClient, IFluentRestClient
     {
         private readonly IRestRequestSignerSelector restRequestSignerFactory;
         private readonly IRestClientPipeline pipeline;

@@ -1,4 +1,7 @@
+using System.Net.Http;
 using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
 using Autodesk.Extensions;
 
 namespace Autodesk.Http.Fluent.Implementation
@@ -18,5 +21,12 @@ namespace Autodesk.Http.Fluent.Implementation
         }
 
         public string Original { get; }
+
+        public Task<HttpContent> GetContent(CancellationToken ct = default)
+        {
+            return Task.FromResult<HttpContent>(_encoding.HasValue
+                ? new StringContent(Original, _encoding.Value)
+                : new StringContent(Original));
+        }
     }
 }

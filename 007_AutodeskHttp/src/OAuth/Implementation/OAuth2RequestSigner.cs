@@ -99,13 +99,24 @@ namespace Autodesk.Http.OAuth.Implementation
             return token as T;
         }
 
+        // IRestRequestSigner.InvalidateSigning()
+        // ReSharper disable once MemberHidesStaticFromOuterClass
+        public void InvalidateSigning(IRestClientContext context)
+        {
+            _currentToken = null;
+            if (context?.RequestContext?.Credentials is IRestRequestCredentials credentials)
+            {
+                _tokenProvider.InvalidateToken(credentials);
+            }
+        }
+
         private async Task<AccessToken> GetToken(IRestClientContext context, CancellationToken cancellationToken)
         {
             var token = _currentToken;
             if (!IsTokenValid(token))
             {
                 token = null;
-                var response = await _tokenProvider.QueryToken(context.RequestContext.Request as IRestRequestCredentials, cancellationToken).ConfigureAwait(false);
+                var response = await _tokenProvider.QueryToken(context.RequestContext.Credentials, cancellationToken).ConfigureAwait(false);
                 if (response != null)
                 {
                     token = new AccessToken { Token = response.AccessToken, TokenType = response.TokenType };

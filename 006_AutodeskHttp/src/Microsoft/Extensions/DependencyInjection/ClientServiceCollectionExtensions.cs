@@ -5,7 +5,6 @@ using Autodesk.Http;
 using Autodesk.Http.CircuitBreaker;
 using Autodesk.Http.DevPortal;
 using Autodesk.Http.Fluent;
-using Autodesk.Http.Mocking;
 using Autodesk.Http.OAuth;
 using Autodesk.Http.Pipeline;
 using JetBrains.Annotations;
