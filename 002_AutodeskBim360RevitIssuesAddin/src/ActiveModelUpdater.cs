@@ -1,6 +1,7 @@
 using Autodesk.Bim360.DesktopConnector.Issues;
 using Autodesk.Bim360.Revit.Addin.Support.Revit.Mocking;
 using Autodesk.Bim360.Revit.Issues.Addin.ModelProvision;
+using Autodesk.Bim360.Revit.Issues.Shared.Exceptions;
 using Autodesk.Bim360.RevitAPI.Adapters.DB;
 using Autodesk.Extensions;
 using Microsoft.Extensions.Logging;
@@ -99,7 +100,7 @@ public class ActiveModelUpdater : IActiveModelUpdater
             return;
         }
 
-        IssueModelProps props = Task.Run(async () => { return await _propsProvider.GetProps(loadInfo); }).GetAwaiter().GetResult();
+        IssueModelProps props = Task.Run(async () => { return await _propsProvider.GetProps(loadInfo, CancellationToken.None); }).GetAwaiter().GetResult();
 
         _applicationState.ActiveModelError = null;
         _applicationState.ActiveModel = props;

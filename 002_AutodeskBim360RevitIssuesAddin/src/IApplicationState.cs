@@ -10,14 +10,8 @@ using Autodesk.Bim360.RevitAPIUI.Adapters;
 using Autodesk.Bim360.Revit.Issues.Addin.ModelProvision;
 using Autodesk.Bim360.Revit.Issues.Addin.ModelProvision.DTO;
 using Autodesk.Bim360.Revit.Issues.Addin.Persistence;
-using Autodesk.Bim360.Revit.Issues.Addin.TokenAccess;
-using Autodesk.Bim360.Revit.Issues.Addin.UserManagement;
-using Autodesk.Bim360.Revit.Issues.Shared.Entities;
-using Autodesk.Bim360.Revit.Issues.Shared.Entities.Logging;
 using Autodesk.Extensions;
 using Microsoft.Extensions.Logging;
-using static Autodesk.Bim360.Revit.Issues.Addin.Extensions.EnvironmentExtensions;
-using IAccountProvidersProvider = Autodesk.Bim360.Revit.Issues.Addin.AccountApi.IAccountProvidersProvider;
 namespace Autodesk.Bim360.Revit.Issues.Addin
 {
     /// <summary>

@@ -18,7 +18,7 @@ public class ImageHelper : IImageHelper
             return null;
         }
 
-        var filePath = Path.Combine(assemblyDirectory, @"Resources\" + name);
+        var filePath = Path.Combine(assemblyDirectory, "Resources", name);
 
         ImageSource imgSrc = new BitmapImage(new System.Uri(filePath, System.UriKind.Absolute));
 

@@ -35,7 +35,7 @@ public class IntermediateApplication : IExternalApplicationAdapter
     /// <returns></returns>
     public Result OnStartup()
     {
-        _controlledApplication.ControlledApplication.WriteJournalComment("Revit Issues: Application::OnStartup", addSeparator: true);
+        _controlledApplication.ControlledApplication.WriteJournalComment("Revit Issues: Application::OnStartup", timeStamp: true);
 
         try
         {

@@ -17,19 +17,15 @@ using Autodesk.Bim360.Revit.Issues.Addin.Sso;
 using Autodesk.Bim360.Revit.Issues.Addin.UI;
 using Autodesk.Bim360.Revit.Issues.Addin.ModelProvision;
 using Autodesk.Bim360.Revit.Issues.Addin.Remoting;
-using Autodesk.Bim360.Revit.Issues.Addin.Diagnostics;
 using Autodesk.Bim360.Revit.Issues.Addin.Logging;
 using Autodesk.Bim360.Revit.Issues.Addin.TemporaryGraphics;
 using Autodesk.Bim360.Revit.Issues.Addin.Views;
 using Autodesk.Bim360.Revit.Addin.Support.Revit;
 using Autodesk.Bim360.Revit.Issues.Shared;
 using Autodesk.Bim360.Revit.Issues.Shared.Configuration;
-using Autodesk.Bim360.Revit.Issues.Shared.Diagnostics;
-using Autodesk.Bim360.Revit.Issues.Shared.Remoting;
 using Autodesk.Bim360.RevitAPI.Adapters.DB;
 using Autodesk.Bim360.RevitAPI.Adapters.DB.Impl;
 using Autodesk.Bim360.RevitAPIUI.Adapters;
-using Autodesk.Bim360.Revit.Issues.Shared.Routing;
 using Autodesk.Bim360.RevitAPIUI.Adapters.Factories;
 using Autodesk.Bim360.RevitAPIUI.Adapters.Factories.Impl;
 using Autodesk.Bim360.RevitAPIUI.Adapters.Impl;
@@ -62,7 +58,7 @@ namespace Autodesk.Bim360.Revit.Issues.Addin
             where TImplementation : class, TService
         {
             services.AddSingleton<TService, TImplementation>();
-            services.AddSingleton(sp => () => sp.GetRequiredService<TService>());
+            services.AddSingleton<Func<TService>>(sp => () => sp.GetRequiredService<TService>());
         }
 
         private static void AddTransientFactory<TService, TImplementation>(this IServiceCollection services)
@@ -70,7 +66,7 @@ namespace Autodesk.Bim360.Revit.Issues.Addin
             where TImplementation : class, TService
         {
             services.AddTransient<TService, TImplementation>();
-            services.AddSingleton(sp => () => sp.GetRequiredService<TService>());
+            services.AddSingleton<Func<TService>>(sp => () => sp.GetRequiredService<TService>());
         }
 
         /// <summary>

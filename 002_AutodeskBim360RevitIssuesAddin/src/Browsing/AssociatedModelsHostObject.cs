@@ -159,7 +159,7 @@ namespace Autodesk.Bim360.Revit.Issues.Addin.Browsing
                         AccountId = item.PermanentId.AccountId,
                         ProjectId = item.PermanentId.ProjectId,
                         ItemId = item.PermanentId.ModelUrn,
-                        Region = item.Region.ToString(),
+                        Region = item.Region,
                         DisplayName = item.FileName,
                         FolderPath = folderPath,
                         RelativePath = _pathAdapter.Combine(projectRoot.RelativePath, folderPath, item.FileName),
@@ -207,7 +207,7 @@ namespace Autodesk.Bim360.Revit.Issues.Addin.Browsing
             var request = new LaunchExternalUrlRequest(url, sign);
             var handler = _requestHandlerFactory.Create(request);
 
-            handler.Execute(message: null);
+            handler.Execute(null);
         }
 
         private async Task OnOpenAsync(AssociatedModelDto[] items, CancellationToken cancellationToken = default)

@@ -1,6 +1,5 @@
 using Autodesk.Bim360.Revit.Issues.Addin.ModelProvision;
 using Autodesk.Bim360.Revit.Issues.Addin.ModelProvision.DTO;
-using Autodesk.Bim360.Revit.Issues.Shared.Forge.Entities.WebService;
 namespace Autodesk.Bim360.Revit.Issues.Addin.Browsing
 {
     /// <summary>

@@ -6,7 +6,6 @@ using Autodesk.Bim360.Revit.Issues.Addin.Extensions;
 using Autodesk.Bim360.Revit.Issues.Addin.Helpers;
 using Autodesk.Bim360.Revit.Issues.Addin.Persistence;
 using Autodesk.Bim360.Revit.Issues.Addin.UI;
-using Autodesk.Bim360.Revit.Issues.Shared.Entities.Logging;
 using CefSharp;
 using JetBrains.Annotations;
 namespace Autodesk.Bim360.Revit.Issues.Addin.Browsing

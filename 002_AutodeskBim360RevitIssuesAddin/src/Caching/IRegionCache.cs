@@ -1,4 +1,4 @@
-using Autodesk.Bim360.Revit.Issues.Shared.Forge.Entities;
+using Autodesk.Bim360.Revit.Issues.Shared;
 using System.Threading;
 using System.Threading.Tasks;
 namespace Autodesk.Bim360.Revit.Issues.Addin.Caching;

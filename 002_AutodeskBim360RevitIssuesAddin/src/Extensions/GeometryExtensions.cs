@@ -1,3 +1,4 @@
+using Autodesk.Bim360.RevitAPI.Adapters.DB;
 using Autodesk.Bim360.RevitAPI.Adapters.DB.Impl;
 using System;
 

@@ -1,5 +1,4 @@
 using Autodesk.Bim360.RevitAPI.Adapters.DB;
-using Autodesk.Bim360.Revit.Issues.Shared.Loggers;
 using Microsoft.Extensions.Logging;
 // ReSharper disable SuggestBaseTypeForParameter
 

@@ -99,7 +99,7 @@ namespace Autodesk.Bim360.Revit.Issues.Addin.IssueCreation
             string assemblyDirPath = Path.GetDirectoryName(assemblyPath);
             string temporaryGraphicsDir = "TemporaryGraphics";
             string bitmapName = "SnapshotPin.bmp";
-            return $"{assemblyDirPath}\\{temporaryGraphicsDir}\\{bitmapName}";
+            return Path.Combine(assemblyDirPath, temporaryGraphicsDir, bitmapName);
         }
     }
 }

@@ -32,7 +32,7 @@ namespace Autodesk.Bim360.Revit.Issues.Addin.IssueCreation
             ct.ThrowIfCancellationRequested();
             return await _publishedViewChecker
                 .IsViewPublished(activeViewUniqueId, docsProject, docsPath, ct)
-                .ConfigureAwait(false) ? CreateIssueStatus.Ok : CreateIssueStatus.Unpublished;
+                .ConfigureAwait(false) ? CreateIssueStatus.Enabled : CreateIssueStatus.ViewNotPublished;
         }
     }
 }

@@ -1,5 +1,4 @@
 using Autodesk.Bim360.RevitAPI.Adapters.DB;
-using Autodesk.Bim360.Revit.Issues.Shared.Loggers;
 using Microsoft.Extensions.Logging;
 using RevitAPI = Autodesk.Revit.DB;
 namespace Autodesk.Bim360.Revit.Issues.Addin.IssueCreation;

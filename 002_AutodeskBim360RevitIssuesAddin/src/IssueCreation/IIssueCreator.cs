@@ -6,7 +6,7 @@ namespace Autodesk.Bim360.Revit.Issues.Addin.IssueCreation;
 
 public interface IIssueCreator
 {
-    Task<(Guid, string)> Create3DIssue(ICreateIssue3DContext context, AccNewIssueAttributes newIssueAttributes,
+    Task<(Guid issueId, string snapshotUploadError)> Create3DIssue(ICreateIssue3DContext context, AccNewIssueAttributes newIssueAttributes,
         CancellationToken ct);
 
 }

@@ -4,6 +4,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Autodesk.Bim360.DesktopConnector.Issues;
 using Autodesk.Bim360.Revit.Issues.Addin.Helpers;
+using Autodesk.Bim360.Revit.Issues.Shared.Exceptions;
 using Autodesk.Bim360.RevitAPI.Adapters.DB;
 
 namespace Autodesk.Bim360.Revit.Issues.Addin.ModelProvision

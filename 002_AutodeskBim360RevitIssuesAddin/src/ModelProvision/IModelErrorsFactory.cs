@@ -1,4 +1,3 @@
-using Autodesk.Bim360.Revit.Debug.Logic;
 using Autodesk.Bim360.Revit.Issues.Addin.ModelProvision.DTO;
 using System;
 namespace Autodesk.Bim360.Revit.Issues.Addin.ModelProvision;

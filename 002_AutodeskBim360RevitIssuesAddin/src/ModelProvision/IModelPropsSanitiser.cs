@@ -1,4 +1,3 @@
-using Autodesk.Bim360.Revit.Issues.Shared.Loggers;
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;

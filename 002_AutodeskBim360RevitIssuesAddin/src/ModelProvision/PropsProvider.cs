@@ -1,7 +1,8 @@
 using System.Threading;
 using System.Threading.Tasks;
 using Autodesk.Bim360.Revit.Issues.Addin.Caching;
-using Autodesk.Bim360.Revit.Issues.Shared.Forge.Entities;
+using Autodesk.Bim360.Revit.Issues.Shared;
+using Autodesk.Bim360.Revit.Issues.Shared.Exceptions;
 using Autodesk.Bim360.RevitAPI.Adapters.DB;
 using Autodesk.Extensions;
 

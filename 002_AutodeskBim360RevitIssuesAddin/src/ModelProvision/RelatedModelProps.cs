@@ -1,6 +1,6 @@
 using System;
 using ModelType =
-    Autodesk.Bim360.Revit.Issues.Shared.Configuration.ModelType;
+    Autodesk.Bim360.Revit.Issues.Addin.ModelProvision.ModelType;
 
 namespace Autodesk.Bim360.Revit.Issues.Addin.ModelProvision
 {

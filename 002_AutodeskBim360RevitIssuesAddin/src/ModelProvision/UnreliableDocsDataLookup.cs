@@ -1,6 +1,5 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
-using Autodesk.Bim360.Revit.Issues.Shared.Forge.Docs;
 using Autodesk.Extensions;
 
 namespace Autodesk.Bim360.Revit.Issues.Addin.ModelProvision

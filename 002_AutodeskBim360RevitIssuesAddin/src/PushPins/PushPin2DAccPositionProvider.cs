@@ -53,7 +53,7 @@ namespace Autodesk.Bim360.Revit.Issues.Addin.PushPins
         {
             foreach (var issue in requiredIssues)
             {
-                _positionResults.TryAdd(issue.ID, new Position2DResult()
+                _positionResults.TryAdd(issue.IssueId, new Position2DResult()
                 {
                     Status = PositionRetrievalStatus.InProgress
                 });
@@ -69,13 +69,13 @@ namespace Autodesk.Bim360.Revit.Issues.Addin.PushPins
 
             foreach (var positionError in positionErrors)
             {
-                _logger.LogInformation($"Received error response ID={positionError.PushpinID}: {positionError.Error}.");
+                _logger.LogInformation($"Received error response ID={positionError.IssueId}: {positionError.Detail}.");
                 var positionResult = new Position2DResult()
                 {
                     Status = PositionRetrievalStatus.Error,
                     Error = positionError
                 };
-                _positionResults.AddOrUpdate(positionError.PushpinID, positionResult, (key, existingVal) => positionResult);
+                _positionResults.AddOrUpdate(positionError.IssueId, positionResult, (key, existingVal) => positionResult);
             }
 
             foreach (var position in positions)
@@ -85,7 +85,7 @@ namespace Autodesk.Bim360.Revit.Issues.Addin.PushPins
                     Status = PositionRetrievalStatus.Success,
                     Position = position
                 };
-                _positionResults.AddOrUpdate(position.PushpinID, positionResult, (key, existingVal) =>
+                _positionResults.AddOrUpdate(position.IssueId, positionResult, (key, existingVal) =>
                 {
                     if (existingVal.Status != PositionRetrievalStatus.Success)
                         return positionResult;

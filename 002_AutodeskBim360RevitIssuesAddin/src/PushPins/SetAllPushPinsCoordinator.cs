@@ -59,8 +59,8 @@ namespace Autodesk.Bim360.Revit.Issues.Addin.PushPins
 
             var activeModel = _applicationState.ActiveModel;
 #pragma warning disable CS0612 // Type or member is obsolete
-            var appliedIssues = completePushPinDataArray.Where(p => (!p.IssueTypeOrDefault.IsIssue || p.IssueTypeOrDefault.IsGoodToApplyIssue) &&
-                                                                    p.IssueId != System.Guid.Empty &&
+            var appliedIssues = completePushPinDataArray.Where(p => !(p.RawIssue?.ViewableData?.Is3D ?? false) &&
+                                                                    System.Guid.TryParse(p.Identifier, out var issueId) && issueId != System.Guid.Empty &&
                                                                     !string.IsNullOrWhiteSpace(p.RawIssue?.ModelUrn))
                                                         .Select(p => new Acc2DIssueItem { IssueId = System.Guid.Parse(p.Identifier), LineageUrn = p.RawIssue!.ModelUrn })
                                                         .ToList();
@@ -69,7 +69,7 @@ namespace Autodesk.Bim360.Revit.Issues.Addin.PushPins
             if (appliedIssues.Count == 0)
             {
                 var partialPushPins = partialPushPinDataArray.Select(this.PushPinFromJson).ToList();
-                await _drawPushPinsSequencer.UpdateDrawablePushPins(activeModel, partialPushPins, true).ConfigureAwait(false);
+                UpdateDrawablePushPins(partialPushPins);
             }
             else
             {
@@ -80,35 +80,22 @@ namespace Autodesk.Bim360.Revit.Issues.Addin.PushPins
                     if (_pushPin2DAccPositionProvider is {})
                     {
                         // Now go and fetch what we need, so we have complete push pins
-                        var accWebPushPinData = await _pushPin2DAccPositionProvider.Get2DAccPositionForIssues(projectId, appliedIssues).ConfigureAwait(false);
-
-                        ConfigurePushPinsWithAccWebPositionAndConnection(completePushPinDataArray, accWebPushPinData);
+                        // the 2D calculators read the positions from the provider's cache
+                        await _pushPin2DAccPositionProvider.EnsureAllPositionsAreRequested(projectId, appliedIssues).ConfigureAwait(false);
                     }
 
-                    var pushPins = completePushPinDataArray.Select(p => p.CreatePushPinFromData(activeModel.PermanentId)).ToList();
-                    var (issuesForLinking, oldPushPins) = _pushPinCoordinator.GetOldPushPinsAndIssuesForPotentialLinking(pushPins, activeModel.PermanentId, activeModel.ModelType);
+                    var pushPins = completePushPinDataArray.Select(p => (IPushPin)new PushPin(p)).ToList();
 
-                    _logger.LogDebug("Issues for linking count: {IssuesForLinkingCount}", issuesForLinking.Count);
-                    await _drawPushPinsSequencer.UpdateDrawablePushPins(activeModel, pushPins, false).ConfigureAwait(false);
-
-                    _ = _pushPinCoordinator.SafeSendPushPinsForLinkingAsync(issuesForLinking, projectId).ConfigureAwait(false);
+                    _logger.LogDebug("Issues with 2D positions count: {AppliedIssuesCount}", appliedIssues.Count);
+                    UpdateDrawablePushPins(pushPins);
                 }
             }
-            
-            void ConfigurePushPinsWithAccWebPositionAndConnection(PushPinData[] completePushPinDataArray1, List<PushPinData> accWebPushPinData)
-            {
-                foreach (var current2DPushPin in accWebPushPinData)
-                {
-                    current2DPushPin.Connection = null;
-                    var matchingPushPin = completePushPinDataArray1.FirstOrDefault(pushPin => pushPin.Identifier == current2DPushPin.Identifier);
+        }
 
-                    if (matchingPushPin != null)
-                    {
-                        matchingPushPin.Height = current2DPushPin.Height;
-                        matchingPushPin.PushPin2D = current2DPushPin.PushPin2D;
-                    }
-                }
-            }
+        private void UpdateDrawablePushPins(IList<IPushPin> pushPins)
+        {
+            _pushPinCoordinator.SetAllPushPins(pushPins);
+            _drawPushPinsSequencer.TriggerPushPinDrawing();
         }
 
         private Guid GetCurrentProjectId(IssueModelProps activeModel)

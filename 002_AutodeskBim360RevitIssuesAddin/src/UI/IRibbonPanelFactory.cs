@@ -1,5 +1,4 @@
 using Autodesk.Bim360.Revit.Issues.Shared.Forge.Entities;
-using Autodesk.Bim360.Revit.Issues.Shared.Loggers;
 using Microsoft.Extensions.Logging;
 namespace Autodesk.Bim360.Revit.Issues.Addin.UI;
 

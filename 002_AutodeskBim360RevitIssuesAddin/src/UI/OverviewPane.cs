@@ -33,10 +33,10 @@ namespace Autodesk.Bim360.Revit.Issues.Addin.UI
             : base(
                 browser: browser,
                 dockablePaneIdFactory: dockablePaneIdFactory,
-                riaDockabledPaneDataConfigurator: dockabledPaneDataConfigurator,
+                dockabledPaneDataConfigurator: dockabledPaneDataConfigurator,
                 uiApplicationProvider: uiApplicationProvider,
                 dockablePaneStatic: dockablePaneStatic,
-                paneId: Constants.OverviewPaneGuid)
+                idGuid: Constants.OverviewPaneGuid)
         {
             Check.IsNotNull(webBrowserOptions, nameof(webBrowserOptions));
             // Both the options and the page are required; the page is used in SetupDockablePane to

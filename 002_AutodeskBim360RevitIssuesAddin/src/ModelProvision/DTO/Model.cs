@@ -1,5 +1,5 @@
 using System;
-using ModelType = Autodesk.Bim360.Revit.Issues.Shared.Configuration.ModelType;
+using ModelType = Autodesk.Bim360.Revit.Issues.Addin.ModelProvision.ModelType;
 
 namespace Autodesk.Bim360.Revit.Issues.Addin.ModelProvision.DTO
 {

@@ -55,7 +55,7 @@ namespace Autodesk.Bim360.Revit.Issues.Addin.Persistence.LegacyMigration
                 var projectData = new UserDataPersister.OverviewProjectData(addinVersion)
                 {
                     SelectedStatuses = legacyOverviewSettings.SelectedStatuses,
-                    ToleranceSettings = new Bim360.Revit.Issues.Addin.ToleranceSettings()
+                    ToleranceSettings = new Bim360.Revit.Issues.Addin.Persistence.ToleranceSettings()
                     {
                         ImperialUnits = legacyOverviewSettings.ToleranceSettings.ImperialUnits,
                         Lower = legacyOverviewSettings.ToleranceSettings.Lower,

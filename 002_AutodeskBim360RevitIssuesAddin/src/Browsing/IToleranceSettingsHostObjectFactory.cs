@@ -1,0 +1,5 @@
+namespace Autodesk.Bim360.Revit.Issues.Addin.Browsing;
+
+public interface IToleranceSettingsHostObjectFactory : IDialogHostObjectFactory
+{
+}
