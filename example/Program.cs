@@ -129,9 +129,7 @@ public sealed class Host
             return false;
         }
 
-        // the controlled application the add-in started with (the stand-in keeps it private)
-        var controlled = (System.Collections.IDictionary)typeof(UIApplication).GetField("_controlled", BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(_application);
-        _controlled = (UIControlledApplication)controlled[addin];
+        _controlled = _application.GetControlledApplication(addin);
 
         PrintRibbon();
         PrintPanes();
@@ -347,15 +345,13 @@ public sealed class Host
         _dispatcher.InvokeShutdown();
     }
 
-    private IEnumerable<PushButton> Buttons() => Tabs().SelectMany(t => t.Value).SelectMany(p => p.GetItems()).OfType<PushButton>();
+    private IEnumerable<PushButton> Buttons() => Tabs().SelectMany(t => t.Panels).SelectMany(p => p.GetItems()).OfType<PushButton>();
 
-    /// <summary>The ribbon's tabs: the stand-in keeps them private, so the host program reads them.</summary>
-    private IEnumerable<KeyValuePair<string, List<RibbonPanel>>> Tabs() =>
-        (Dictionary<string, List<RibbonPanel>>)typeof(UIControlledApplication).GetField("_tabs", BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(_controlled);
+    private IEnumerable<(string Tab, List<RibbonPanel> Panels)> Tabs() => _controlled.GetRibbonTabs().Select(tab => (tab, _controlled.GetRibbonPanels(tab)));
 
     private void PrintRibbon()
     {
-        foreach (var (tab, panels) in Tabs().Where(t => t.Value.Count > 0))
+        foreach (var (tab, panels) in Tabs().Where(t => t.Panels.Count > 0))
         {
             _out.WriteLine($"tab {tab}");
             foreach (var panel in panels)
@@ -369,11 +365,10 @@ public sealed class Host
         }
     }
 
-    /// <summary>The registered panes (kept private by the stand-in) and the pages that the browsers show.</summary>
+    /// <summary>The registered panes and the pages that the browsers show.</summary>
     private void PrintPanes()
     {
-        var panes = (System.Collections.IDictionary)typeof(DockablePane).GetField("Panes", BindingFlags.Static | BindingFlags.NonPublic)!.GetValue(null);
-        foreach (DockablePane pane in panes.Values)
+        foreach (var pane in DockablePane.GetRegisteredPanes())
         {
             _out.WriteLine($"pane {pane.Title} ({pane.Id.Guid}): {(pane.IsShown() ? "shown" : "hidden")}");
         }

@@ -259,6 +259,11 @@ namespace Autodesk.Bim360.Revit.Issues.Addin
             }
 
             var model = State.ActiveModel;
+            if (State.CurrentDocument?.ActiveView is { UniqueId: not null } view)
+            {
+                _createIssueStatusUpdateBackgroundQueuer.StartUpdate(view.UniqueId, view is IView3D);
+            }
+
             if (model?.PermanentId == null || string.IsNullOrWhiteSpace(model.VersionId)
                 || !Guid.TryParse(model.PermanentId.AccountId?.StripForgePrefix(), out var accountId)
                 || !Guid.TryParse(model.PermanentId.ProjectId?.StripForgePrefix(), out var projectId))

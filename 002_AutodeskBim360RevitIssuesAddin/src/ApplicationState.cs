@@ -206,6 +206,7 @@ namespace Autodesk.Bim360.Revit.Issues.Addin
                 if (model == null)
                 {
                     var props = await _cloudPropsLoader.LoadPropsAsync(permanentId, cancellationToken).ConfigureAwait(false);
+                    props.Region ??= activeModel.Region; // associated models are picked in the active model's project
                     model = new RelatedModelProps(props, isSelected: true);
                     _relatedDataCache.SetAssociatedModel(permanentId.ModelUrn, model);
                 }

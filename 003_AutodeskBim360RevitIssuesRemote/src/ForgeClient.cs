@@ -93,9 +93,10 @@ public sealed class ForgeClient : IForgeClient
         _logger.LogTrace(LogId.Start, $"{nameof(GetTwoDimensionalViewableTransforms)} {Start}");
         TwoDimensionalViewableResponse response = await _coordinationAppClient.GetTwoDimensionalViewablesTransforms(projectId, versionUrn, cancellationToken).ConfigureAwait(false);
         TwoDimensionalViewable match = response.Metadata?.Viewables != null ?
-            response.Metadata.Viewables.FirstOrDefault(viewable => viewable.ViewableId == viewableId) ?? throw new Exception("Matching 2d viewable not found") :
+            response.Metadata.Viewables.FirstOrDefault(viewable => viewable.ViewableId == viewableId) :
             throw new Exception("Version does not have 2d data");
-        var transforms = new TwoDimensionalViewableTransforms {
+        // A view that is not published has no match: null lets the add-in fall back to approximate positions.
+        var transforms = match == null ? null : new TwoDimensionalViewableTransforms {
             UnitToLmvPageTransform = match.CurveTransform.ToArray(),
             LmvPageToLocalTransform = match.InverseCurveTransform.ToArray()
         };

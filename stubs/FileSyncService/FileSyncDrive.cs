@@ -7,6 +7,7 @@
 // Hub and project ids are inherited from the folders above; ForgeParentId is the parent folder's ForgeItemId.
 using System.IO.Compression;
 using System.Security.Cryptography;
+using System.ServiceModel;
 using System.Text;
 using System.Text.Json;
 using Autodesk.DesktopConnector.API.Proxies;
@@ -86,9 +87,21 @@ internal sealed class FileSyncDrive
     public Item[] GetItemsByPaths(ExecutionContext executionContext, Guid dataSourceInstanceId, string[] paths)
     {
         var data = Load();
-        return dataSourceInstanceId != _id
-            ? Array.Empty<Item>()
-            : paths.Select(Normalize).Where(Exists).Select(relative => ToItem(relative, data)).ToArray();
+        if (dataSourceInstanceId != _id)
+        {
+            return Array.Empty<Item>();
+        }
+
+        var missing = paths.FirstOrDefault(path => !Exists(Normalize(path)));
+        if (missing != null)
+        {
+            // the operation's reply has no result per path: the contract's declared fault carries the not-found result
+            throw new FaultException<ProviderFault>(
+                new ProviderFault { Provider = DriveType, ExpectedErrorSource = DriveType, ExpectedErrorCode = nameof(Result.ItemNotFound), Reason = $"The item can not be found: {missing}" },
+                $"The item can not be found: {missing}");
+        }
+
+        return paths.Select(path => ToItem(Normalize(path), data)).ToArray();
     }
 
     public ItemWithWorkspace[] GetItemsByWorkspacePaths(ExecutionContext executionContext, string[] fullPathToWorkspaceItem)
@@ -123,7 +136,8 @@ internal sealed class FileSyncDrive
 
     /// <summary>
     /// Reads a permanent id in the issues facade's encoding: deflated, base64 JSON of {ItemId, ProviderId}, whose
-    /// ItemId is the base64 JSON of {type, pid: {accountId, projectId, fileUrn}}.
+    /// ItemId is the base64 JSON of {type, pid: {accountId, projectId, fileUrn}}; account and project ids come without
+    /// the "b." prefix of the drive's hub and project ids.
     /// </summary>
     private string FindByPermanentId(string permanentId, Dictionary<string, Dictionary<string, object>> items)
     {
@@ -142,8 +156,8 @@ internal sealed class FileSyncDrive
             return items.Keys.Select(k => "/" + k).Where(Exists).FirstOrDefault(relative =>
             {
                 var properties = Properties(relative, items);
-                return new[] { "ForgeHubId", "ForgeProjectId", "ForgeItemId" }
-                    .Select(id => properties.GetValueOrDefault(id)?.ToString()).SequenceEqual(wanted);
+                return new[] { StripPrefix(properties.GetValueOrDefault("ForgeHubId")), StripPrefix(properties.GetValueOrDefault("ForgeProjectId")), properties.GetValueOrDefault("ForgeItemId")?.ToString() }
+                    .SequenceEqual(wanted);
             });
         }
         catch (Exception e) when (e is FormatException or JsonException or InvalidDataException or KeyNotFoundException or InvalidOperationException)
@@ -151,6 +165,8 @@ internal sealed class FileSyncDrive
             return null;
         }
     }
+
+    private static string StripPrefix(object id) => id?.ToString() is { } value && value.StartsWith("b.", StringComparison.Ordinal) ? value[2..] : id?.ToString();
 
     private Dictionary<string, object> Properties(string relative, Dictionary<string, Dictionary<string, object>> items)
     {

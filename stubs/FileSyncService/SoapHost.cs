@@ -59,6 +59,11 @@ internal sealed class SoapHost : IDisposable
         {
             reply = Dispatch(context.Request);
         }
+        catch (DeclaredFault fault)
+        {
+            reply = fault.Reply;
+            context.Response.StatusCode = 500;
+        }
         catch (Exception e)
         {
             var reason = (e as TargetInvocationException)?.InnerException?.Message ?? e.Message;
@@ -85,8 +90,43 @@ internal sealed class SoapHost : IDisposable
         var reader = Message.CreateMessage(XmlReader.Create(request.InputStream), int.MaxValue, MessageVersion.Soap11).GetReaderAtBodyContents();
         reader.ReadStartElement(input.WrapperName, input.WrapperNamespace);
         var arguments = input.Parts.Select(p => new DataContractSerializer(p.Type, p.Name, p.Namespace).ReadObject(reader)).ToArray();
-        var result = method.Invoke(entry.Handler, arguments);
+        object result;
+        try
+        {
+            result = method.Invoke(entry.Handler, arguments);
+        }
+        catch (TargetInvocationException e) when (e.InnerException is FaultException fault && fault.GetType().IsGenericType
+            && entry.Operation.Faults.FirstOrDefault(f => f.DetailType == fault.GetType().GetGenericArguments()[0]) is { } declared)
+        {
+            // a fault the operation declares: its detail goes as the contract names it, so the client raises it typed
+            var detail = fault.GetType().GetProperty("Detail")!.GetValue(fault);
+            throw new DeclaredFault(Message.CreateMessage(MessageVersion.Soap11, null, new FaultBody(fault.Reason, declared, detail)));
+        }
+
         return Message.CreateMessage(MessageVersion.Soap11, null, new ReplyBody(entry.Operation.Messages[1].Body, result));
+    }
+
+    private sealed class DeclaredFault(Message reply) : Exception
+    {
+        public Message Reply => reply;
+    }
+
+    /// <summary>A SOAP 1.1 fault whose detail is written as the contract's fault description names it.</summary>
+    private sealed class FaultBody(FaultReason reason, FaultDescription declared, object detail) : BodyWriter(true)
+    {
+        protected override void OnWriteBodyContents(XmlDictionaryWriter writer)
+        {
+            const string envelope = "http://schemas.xmlsoap.org/soap/envelope/";
+            writer.WriteStartElement("s", "Fault", envelope);
+            writer.WriteStartElement("faultcode", "");
+            writer.WriteQualifiedName("Server", envelope);
+            writer.WriteEndElement();
+            writer.WriteElementString("faultstring", "", reason.GetMatchingTranslation().Text);
+            writer.WriteStartElement("detail", "");
+            new DataContractSerializer(declared.DetailType, declared.Name, declared.Namespace).WriteObject(writer, detail);
+            writer.WriteEndElement();
+            writer.WriteEndElement();
+        }
     }
 
     private sealed class ReplyBody(MessageBodyDescription body, object result) : BodyWriter(true)

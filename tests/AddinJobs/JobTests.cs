@@ -35,6 +35,17 @@ public class JobTests(HostFixture fixture) : IClassFixture<HostFixture>
     }
 
     [Fact]
+    public void J6_a_model_opened_from_the_file_sync_drive_gets_its_cloud_ids_from_the_drive()
+    {
+        using var host = fixture.Start();
+        host.Send("login USER1 token1", $"open {fixture.ModelFile("TowerOnDrive", fixture.TowerFile)}", "idle", "press Issues");
+        var model = host.Until("call issues GetActiveModel", "callback GetActiveModel.callback(", "Tower.rvt");
+        Assert.Contains("vf.Model01?version=2", model);
+        Assert.Contains("\\u0022region\\u0022:\\u0022US\\u0022", model);
+        Assert.Contains("DesktopConnector", host.Until("call issues GetModels", "callback GetModels.callback(", "Model01"));
+    }
+
+    [Fact]
     public void J7_push_pins_are_drawn_in_3D_and_2D_and_a_click_reaches_the_page()
     {
         using var host = fixture.Start();
@@ -188,12 +199,11 @@ public class JobTests(HostFixture fixture) : IClassFixture<HostFixture>
     public void J16_background_work_tells_whether_an_issue_can_be_created_on_the_active_view()
     {
         using var host = OpenTower();
+        // {3D} was activated before the model loaded; its unique id is not among the published viewables of the model's version
+        Assert.Contains("ViewNotPublished", host.Until("call issues GetCreateIssueStatus", "returned", "ViewNotPublished"));
+
         host.Send("call issues SetCreateIssueStatusChangedCallback", "view Level 1");
         Assert.Contains("Unsupported_2D", host.Until("call issues GetCreateIssueStatus", "returned", "Unsupported_2D"));
-
-        // the 3D view's unique id is not among the published viewables of the model's version
-        host.Send("view {3D}");
-        Assert.Contains("ViewNotPublished", host.Until("call issues GetCreateIssueStatus", "returned", "ViewNotPublished"));
         host.WaitFor("callback SetCreateIssueStatusChangedCallback.callback()");
     }
 }

@@ -66,7 +66,7 @@ public sealed class DesktopConnectorFacadeTests : IDisposable
     [Fact]
     public void MapsAPermanentIdBackToTheFile()
     {
-        var props = _facade.GetFileForgePropertiesByPermanentId(new PermanentIdTriplet("b.hub", "b.tower", "urn:tower"));
+        var props = _facade.GetFileForgePropertiesByPermanentId(new PermanentIdTriplet("hub", "tower", "urn:tower"));
 
         Assert.Equal((_file, "urn:tower?version=3"), (props.FullPath, props.ForgeVersionId));
     }

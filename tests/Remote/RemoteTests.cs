@@ -134,7 +134,7 @@ public class RemoteTests(RemoteFixture fixture) : IClassFixture<RemoteFixture>
     {
         var transforms = await _client.GetTwoDimensionalViewableTransforms(ProjectId, Version2, Sheet, _ct);
         Assert.Equal(new[] { 2.5, 15, 0 }, fixture.Calculator.CalculateRevitPushPinCoordinate(transforms, new[] { 0.25, 0.5 }));
-        await Assert.ThrowsAnyAsync<Exception>(() => _client.GetTwoDimensionalViewableTransforms(ProjectId, Version2, "no-such-sheet", _ct));
+        Assert.Null(await _client.GetTwoDimensionalViewableTransforms(ProjectId, Version2, "no-such-sheet", _ct));
         await Assert.ThrowsAnyAsync<Exception>(() => _client.GetTwoDimensionalViewableTransforms(ProjectId, Version1, Sheet, _ct));
     }
 

@@ -118,10 +118,6 @@ public class TestOptions
 
 public class RevitApplicationTests
 {
-    // RevitApplication's start registers 026's WPF support, whose types load PresentationFramework, and the host
-    // stand-in's ribbon buttons load PresentationCore: the WPF runtime is Windows-only and absent here.
-    private const string NeedsWpf = "needs the WPF runtime to load 026's view types and the host's ribbon buttons";
-
     private static (UIApplication Host, TestApplication Addin) Start()
     {
         var host = new UIApplication(new Application("2024"));
@@ -130,7 +126,7 @@ public class RevitApplicationTests
         return (host, addin);
     }
 
-    [Fact(Skip = NeedsWpf)]
+    [Fact]
     public void StartsTheAdapterWithTheControlledApplicationAndShutsDown()
     {
         var (host, addin) = Start();
@@ -145,7 +141,7 @@ public class RevitApplicationTests
         Assert.Throws<ObjectDisposedException>(() => queue.Post((_, _) => { }));
     }
 
-    [Fact(Skip = NeedsWpf)]
+    [Fact]
     public void CommandRunsInAScopeWithTheCommandContext_WhenAvailable()
     {
         var (host, addin) = Start();

@@ -169,6 +169,9 @@ public class UIApplication
         return result;
     }
 
+    /// <summary>The controlled application a loaded add-in started with (used by the host program).</summary>
+    public UIControlledApplication GetControlledApplication(IExternalApplication application) => _controlled[application];
+
     /// <summary>Shuts down every loaded add-in (used by the host program).</summary>
     public void Shutdown()
     {
@@ -333,6 +336,9 @@ public class UIControlledApplication
         panels.Add(panel);
         return panel;
     }
+
+    /// <summary>The ribbon's tab names, for the host program.</summary>
+    public List<string> GetRibbonTabs() => _tabs.Keys.ToList();
 
     /// <summary>The panels of a tab, for the host program to find a button to press.</summary>
     public List<RibbonPanel> GetRibbonPanels(string tabName) => _tabs.TryGetValue(tabName, out var panels) ? panels.ToList() : new();

@@ -154,6 +154,15 @@ namespace Autodesk.Revit.UI
             }
         }
 
+        /// <summary>The registered panes (used by the host program).</summary>
+        public static List<DockablePane> GetRegisteredPanes()
+        {
+            lock (Panes)
+            {
+                return Panes.Values.ToList();
+            }
+        }
+
         public bool IsShown() => _shown;
 
         public void Show() => SetShown(true);
