@@ -115,6 +115,7 @@ public sealed class Host
         Trace.Listeners.Add(new JournalListener(_out));
 
         _application = new UIApplication(new RevitApplication("2025"));
+        _application.ViewActivated += (_, e) => _out.WriteLine($"view {e.CurrentActiveView.Name} active ({e.CurrentActiveView.UniqueId})");
         _application.DockableFrameVisibilityChanged += (_, e) =>
             _out.WriteLine($"pane {_application.GetDockablePane(e.PaneId).Title}: {(e.DockableFrameShown ? "shown" : "hidden")}");
 
@@ -213,6 +214,11 @@ public sealed class Host
             CloudModelUrn = model.Cloud?.Urn ?? string.Empty,
         };
 
+        foreach (var family in Enum.GetValues<ViewFamily>())
+        {
+            document.AddElement(new ViewFamilyType { ViewFamily = family, Name = family.ToString() });
+        }
+
         foreach (var view in model.Views ?? new List<ModelView>())
         {
             View element = view.Type?.ToLowerInvariant() switch
@@ -224,7 +230,7 @@ public sealed class Host
                 _ => new ViewPlan(),
             };
             element.Name = view.Name;
-            document.AddElement(element);
+            document.AddElement(element, view.UniqueId);
         }
 
         if (model.Elements?.Count > 0)
@@ -249,7 +255,6 @@ public sealed class Host
         var view = new FilteredElementCollector(document).OfClass(typeof(View)).Cast<View>().FirstOrDefault(v => v.Name == name)
             ?? throw new ArgumentException($"The document has no view named {name}.");
         _application.ActivateView(view);
-        _out.WriteLine($"view {view.Name} active ({view.UniqueId})");
     }
 
     private void Select(string name)
@@ -444,5 +449,6 @@ public sealed class Host
         public string Name { get; set; }
         public string Type { get; set; }
         public string SheetNumber { get; set; }
+        public string UniqueId { get; set; }
     }
 }

@@ -72,13 +72,14 @@ public sealed class HostFixture : IAsyncLifetime
     }
 
     /// <summary>A model file for the host's "open" command; a cloud model when <paramref name="urn"/> is given.</summary>
-    public string ModelFile(string name, string path, string urn = null, bool workshared = false, string elements = "[]")
+    public string ModelFile(string name, string path, string urn = null, bool workshared = false, string elements = "[]",
+        string views = """[ { "name": "{3D}", "type": "3d" }, { "name": "Level 1", "type": "plan" } ]""")
     {
         var cloud = urn == null ? "null" : $$"""{ "region": "US", "projectGuid": "{{Guid.NewGuid()}}", "modelGuid": "{{Guid.NewGuid()}}", "hubId": "{{Hub}}", "projectId": "{{Project}}", "urn": "{{urn}}" }""";
         var file = Path.Combine(Root, name + ".json");
         File.WriteAllText(file, $$"""
             { "title": "{{name}}", "path": "{{path}}", "workshared": {{(workshared || urn != null ? "true" : "false")}}, "cloud": {{cloud}},
-              "views": [ { "name": "{3D}", "type": "3d" }, { "name": "Level 1", "type": "plan" } ], "elements": {{elements}} }
+              "views": {{views}}, "elements": {{elements}} }
             """);
         return file;
     }

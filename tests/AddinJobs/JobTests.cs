@@ -6,8 +6,8 @@ namespace Tests.AddinJobs;
 /// </summary>
 public class JobTests(HostFixture fixture) : IClassFixture<HostFixture>
 {
-    private const string Pin3D = """{\"identifier\":\"5b0c9f3e-7d21-4c8a-b0e4-1f2a3b4c5d02\",\"externalId\":\"0\",\"color\":\"#ff0000\",\"location\":[12.5,3,9],\"eye\":[20,20,20],\"target\":[12.5,3,9],\"up\":[0,0,1],\"rawIssue\":{\"modelUrn\":\"urn:adsk.wipprod:dm.lineage:Model01\",\"viewableData\":{\"is3D\":true,\"name\":\"{3D}\"}}}""";
-    private const string Pin3DOther = """{\"identifier\":\"5b0c9f3e-7d21-4c8a-b0e4-1f2a3b4c5d03\",\"color\":\"#00ff00\",\"location\":[1,2,3],\"rawIssue\":{\"modelUrn\":\"urn:adsk.wipprod:dm.lineage:Model01\",\"viewableData\":{\"is3D\":true,\"name\":\"{3D}\"}}}""";
+    private const string Pin3D = """{\"identifier\":\"5b0c9f3e-7d21-4c8a-b0e4-1f2a3b4c5d02\",\"externalId\":\"0\",\"color\":\"#ff0000\",\"location\":[12.5,3,9],\"eye\":[20,20,20],\"target\":[12.5,3,9],\"up\":[0,0,1],\"fieldOfView\":45,\"rawIssue\":{\"modelUrn\":\"urn:adsk.wipprod:dm.lineage:Model01\",\"viewableData\":{\"is3D\":true,\"name\":\"{3D}\"}}}""";
+    private const string Pin3DOther = """{\"identifier\":\"5b0c9f3e-7d21-4c8a-b0e4-1f2a3b4c5d03\",\"color\":\"#00ff00\",\"location\":[1,2,3],\"eye\":[10,-10,8],\"target\":[1,2,3],\"up\":[0,0,1],\"fieldOfView\":45,\"rawIssue\":{\"modelUrn\":\"urn:adsk.wipprod:dm.lineage:Model01\",\"viewableData\":{\"is3D\":true,\"name\":\"{3D}\"}}}""";
     private const string Pin2D = """{\"identifier\":\"5b0c9f3e-7d21-4c8a-b0e4-1f2a3b4c5d01\",\"color\":\"#0000ff\",\"rawIssue\":{\"modelUrn\":\"urn:adsk.wipprod:dm.lineage:Model01\",\"viewableData\":{\"is3D\":false,\"name\":\"Level 1\"}}}""";
 
     /// <summary>Signs in, opens Tower.rvt (a cloud model), shows the issues pane and waits until the model is loaded.</summary>
@@ -59,11 +59,42 @@ public class JobTests(HostFixture fixture) : IClassFixture<HostFixture>
         host.Send($"call issues SetAllPushPins [[\"{Pin3D}\",\"{Pin3DOther}\",\"{Pin2D}\"],[]]");
         host.IdleUntil("callback SetPushPinDrawingCompleteCallback.callback(true, true)", after: "> call issues SetAllPushPins");
         Assert.Contains("5b0c9f3e-7d21-4c8a-b0e4-1f2a3b4c5d0", host.ClickAPushPin());
+        host.Send("wait 300", "idle");
+        Assert.DoesNotContain("unhandled exception", host.Output);
         host.Send("view Level 1");
         host.IdleUntil("callback SetPushPinDrawingCompleteCallback.callback(true, true)", after: "> view Level 1");
 
         host.Send("call issues AddPushPin [\"{\\\"identifier\\\":\\\"\\\"}\"]");
         host.WaitFor("error: ArgumentException", after: "> call issues AddPushPin [\"{");
+    }
+
+    [Fact]
+    public void J7_pins_on_an_unpublished_2D_view_are_placed_by_its_outline_and_so_are_pins_on_a_sheet()
+    {
+        const string plan = "b0000000-0000-4000-8000-000000000000-00000999", sheet = "c0000000-0000-4000-8000-000000000000-00000aaa";
+        const string pin = """{\"identifier\":\"5b0c9f3e-7d21-4c8a-b0e4-1f2a3b4c5d01\",\"rawIssue\":{\"modelUrn\":\"urn:adsk.wipprod:dm.lineage:Model01\",\"viewableData\":{\"is3D\":false,\"viewableId\":\"ID\"}}}""";
+        using var host = fixture.Start();
+        var model = fixture.ModelFile("TowerSheets", "Tower.rvt", HostFixture.Tower, views: $$"""
+            [ { "name": "Level 2", "type": "plan", "uniqueId": "{{plan}}" }, { "name": "Plan", "type": "sheet", "sheetNumber": "A101", "uniqueId": "{{sheet}}" } ]
+            """);
+        host.Send("login USER1 token1", $"open {model}", "idle", "press Issues");
+        host.Until("call issues GetActiveModel", "callback GetActiveModel.callback(", "Tower.rvt");
+        host.Send("call issues SetPushPinDrawingCompleteCallback", $"call issues SetAllPushPins [[\"{pin.Replace("ID", plan)}\"],[]]");
+        host.IdleUntil("callback SetPushPinDrawingCompleteCallback.callback(true, false)", after: "> call issues SetAllPushPins"); // approximate
+
+        host.Send("view Plan", $"call issues SetAllPushPins [[\"{pin.Replace("ID", sheet)}\"],[]]");
+        host.IdleUntil("callback SetPushPinDrawingCompleteCallback.callback(true, true)", after: "> view Plan");
+    }
+
+    [Fact]
+    public void J9_with_the_addins_view_always_used_a_click_on_a_3D_pin_opens_that_view()
+    {
+        using var host = OpenTower();
+        host.Send("call issues LaunchViewSettings", "idle", "call viewsettings PutSettings [{\"alwaysUseIssuesAddinView\":true}]",
+            "call issues SetPushPinSelectedCallback", "call issues SetPushPinDrawingCompleteCallback", $"call issues AddPushPin [\"{Pin3D}\"]");
+        host.IdleUntil("callback SetPushPinDrawingCompleteCallback.callback(true, true)");
+        host.ClickAPushPin();
+        host.IdleUntil("view Revit_Issues_Add-in_View active (");
     }
 
     [Fact]

@@ -64,7 +64,7 @@ public class Element : APIObject
     /// <summary>The box the host reports for the element in every view (set by the host program).</summary>
     public BoundingBoxXYZ BoundingBox { get; set; }
 
-    public BoundingBoxXYZ get_BoundingBox(View view) => BoundingBox;
+    public virtual BoundingBoxXYZ get_BoundingBox(View view) => BoundingBox;
 
     public Parameter get_Parameter(BuiltInParameter parameterId) => Parameters.GetValueOrDefault(parameterId);
 
@@ -166,12 +166,13 @@ public class Document : APIObject
 
     internal IReadOnlyList<Element> Elements => _elements;
 
-    /// <summary>Adds an element to the document, giving it its id and unique id (used by the host program).</summary>
-    public ElementId AddElement(Element element)
+    /// <summary>Adds an element to the document, giving it its id and its unique id: the one the model file keeps, else a new one
+    /// (used by the host program).</summary>
+    public ElementId AddElement(Element element, string uniqueId = null)
     {
         element.Document = this;
         element.Id = new ElementId(_nextId++);
-        element.UniqueId = Guid.NewGuid() + "-" + element.Id.Value.ToString("x8");
+        element.UniqueId = uniqueId ?? Guid.NewGuid() + "-" + element.Id.Value.ToString("x8");
         _elements.Add(element);
         return element.Id;
     }

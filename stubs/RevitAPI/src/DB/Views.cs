@@ -43,6 +43,10 @@ public class View : Element
     public XYZ UpDirection { get; set; } = XYZ.BasisY;
     public XYZ ViewDirection { get; set; } = XYZ.BasisZ;
     public int Scale { get; set; } = 100;
+
+    /// <summary>A view's box is its crop box, placed by the view's own axes, unless the host program set another.</summary>
+    public override BoundingBoxXYZ get_BoundingBox(View view) => BoundingBox
+        ?? new BoundingBoxXYZ { Min = CropBox.Min, Max = CropBox.Max, Transform = new Transform(Origin, RightDirection, UpDirection, ViewDirection) };
 }
 
 public class ViewPlan : View { }
