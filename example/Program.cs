@@ -249,18 +249,18 @@ public sealed class Host
         }
     }
 
+    private Document ActiveDocument => _document?.Document ?? throw new InvalidOperationException("No document is open.");
+
     private void ActivateView(string name)
     {
-        var document = _document?.Document ?? throw new InvalidOperationException("No document is open.");
-        var view = new FilteredElementCollector(document).OfClass(typeof(View)).Cast<View>().FirstOrDefault(v => v.Name == name)
+        var view = new FilteredElementCollector(ActiveDocument).OfClass(typeof(View)).Cast<View>().FirstOrDefault(v => v.Name == name)
             ?? throw new ArgumentException($"The document has no view named {name}.");
         _application.ActivateView(view);
     }
 
     private void Select(string name)
     {
-        var document = _document?.Document ?? throw new InvalidOperationException("No document is open.");
-        var element = new FilteredElementCollector(document).FirstOrDefault(e => e.Name == name && e is not View)
+        var element = new FilteredElementCollector(ActiveDocument).FirstOrDefault(e => e.Name == name && e is not View)
             ?? throw new ArgumentException($"The document has no element named {name}.");
         _document.Selection.SetElementIds(new List<ElementId> { element.Id });
         _out.WriteLine($"selected {name}");
@@ -268,7 +268,7 @@ public sealed class Host
 
     private void Close()
     {
-        var document = _document?.Document ?? throw new InvalidOperationException("No document is open.");
+        var document = ActiveDocument;
         document.Close();
         _document = null;
         _out.WriteLine($"closed {document.Title}");
@@ -398,11 +398,13 @@ public sealed class Host
         _ => null,
     };
 
+    private static readonly JsonSerializerOptions OutputJsonOptions = new() { ReferenceHandler = System.Text.Json.Serialization.ReferenceHandler.IgnoreCycles };
+
     private static string ToJson(object value)
     {
         try
         {
-            return JsonSerializer.Serialize(value, new JsonSerializerOptions { ReferenceHandler = System.Text.Json.Serialization.ReferenceHandler.IgnoreCycles });
+            return JsonSerializer.Serialize(value, OutputJsonOptions);
         }
         catch (Exception)
         {

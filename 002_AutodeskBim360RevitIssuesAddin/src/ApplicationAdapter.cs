@@ -49,7 +49,6 @@ namespace Autodesk.Bim360.Revit.Issues.Addin
         private readonly IRevitSso _sso;
         private readonly IDateTimeOffset _dateTimeOffset;
         private readonly HashSet<IDocument> _followedDocuments = new();
-        private IUIControlledApplication _application;
 
         public ApplicationAdapter(
             Func<IRevitUiConfigurator> revitUiConfigurator,
@@ -112,7 +111,6 @@ namespace Autodesk.Bim360.Revit.Issues.Addin
         public Result OnStartup(IUIControlledApplication application)
         {
             Check.IsNotNull(application, nameof(application));
-            _application = application;
 
             // start-up runs on the host's UI thread
             _dispatcherProvider.Initialize();
@@ -165,7 +163,6 @@ namespace Autodesk.Bim360.Revit.Issues.Addin
 
             _backgroundQueue().Complete().GetAwaiter().GetResult();
             _logger().LogInformation("RIA: shut down");
-            _application = null;
 
             return Result.Succeeded;
         }

@@ -264,7 +264,7 @@ public sealed class CloudServer : IAsyncDisposable
                 if (Store.Upload(uploadKey) is not { } upload)
                     return Results.NotFound();
                 upload.Data = buffer.ToArray();
-                http.Response.Headers.ETag = $"\"{Convert.ToHexString(MD5.HashData(upload.Data)).ToLowerInvariant()}\"";
+                http.Response.Headers.ETag = $"\"{ETag(upload.Data)}\"";
                 return Results.Ok();
             });
         });
@@ -280,8 +280,7 @@ public sealed class CloudServer : IAsyncDisposable
                     return Problem(404, "Not Found", "No such upload");
                 if (upload.Data == null)
                     return Problem(400, "Bad Request", "Nothing was uploaded");
-                string md5 = Convert.ToHexString(MD5.HashData(upload.Data)).ToLowerInvariant();
-                if ((string)body["eTags"]?[0] != md5 || (int?)body["size"] != upload.Data.Length)
+                if ((string)body["eTags"]?[0] != ETag(upload.Data) || (int?)body["size"] != upload.Data.Length)
                     return Problem(400, "Bad Request", "The uploaded data does not match its ETag or size");
                 stored.Data = upload.Data;
                 foreach (var header in http.Request.Headers.Where(h => h.Key.StartsWith("x-ads-meta-", StringComparison.OrdinalIgnoreCase)))
@@ -313,6 +312,9 @@ public sealed class CloudServer : IAsyncDisposable
             return null;
         }
     }
+
+    /// <summary>The object storage's ETag of uploaded data: its MD5 in lower-case hex.</summary>
+    private static string ETag(byte[] data) => Convert.ToHexString(MD5.HashData(data)).ToLowerInvariant();
 
     private static string Root(HttpContext http) => $"{http.Request.Scheme}://{http.Request.Host}/";
 

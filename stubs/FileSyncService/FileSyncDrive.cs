@@ -172,13 +172,13 @@ internal sealed class FileSyncDrive
     {
         var own = items.GetValueOrDefault(relative.Trim('/')) ?? new Dictionary<string, object>();
         var properties = new Dictionary<string, object>(own);
-        var parent = relative == "/" ? null : Path.GetDirectoryName(relative)!.Replace('\\', '/');
+        var parent = Parent(relative);
         if (parent != null && items.GetValueOrDefault(parent.Trim('/'))?.GetValueOrDefault("ForgeItemId") is { } parentId)
         {
             properties["ForgeParentId"] = parentId;
         }
 
-        for (var ancestor = parent; ancestor != null; ancestor = ancestor == "/" ? null : Path.GetDirectoryName(ancestor)!.Replace('\\', '/'))
+        for (var ancestor = parent; ancestor != null; ancestor = Parent(ancestor))
         {
             foreach (var id in InheritedIds.Where(id => !properties.ContainsKey(id)))
             {
@@ -190,6 +190,8 @@ internal sealed class FileSyncDrive
         }
         return properties;
     }
+
+    private static string Parent(string relative) => relative == "/" ? null : Path.GetDirectoryName(relative)!.Replace('\\', '/');
 
     private Item ToItem(string relative, (bool SignedIn, Dictionary<string, Dictionary<string, object>> Items) data)
     {

@@ -28,24 +28,15 @@ namespace OpenTracing
 
         public void Inject<TCarrier>(ISpanContext spanContext, IFormat<TCarrier> format, TCarrier carrier)
         {
-            if (carrier is not ITextMap textMap)
-            {
-                throw new NotSupportedException($"Carrier {typeof(TCarrier)} is not a text map");
-            }
-
+            var textMap = TextMap(carrier);
             textMap.Set(TraceIdKey, spanContext.TraceId);
             textMap.Set(SpanIdKey, spanContext.SpanId);
         }
 
         public ISpanContext? Extract<TCarrier>(IFormat<TCarrier> format, TCarrier carrier)
         {
-            if (carrier is not ITextMap textMap)
-            {
-                throw new NotSupportedException($"Carrier {typeof(TCarrier)} is not a text map");
-            }
-
             string? traceId = null, spanId = null;
-            foreach (var entry in textMap)
+            foreach (var entry in TextMap(carrier))
             {
                 if (string.Equals(entry.Key, TraceIdKey, StringComparison.OrdinalIgnoreCase)) traceId = entry.Value;
                 if (string.Equals(entry.Key, SpanIdKey, StringComparison.OrdinalIgnoreCase)) spanId = entry.Value;
@@ -53,6 +44,9 @@ namespace OpenTracing
 
             return traceId is null || spanId is null ? null : new SpanContext(traceId, spanId);
         }
+
+        private static ITextMap TextMap<TCarrier>(TCarrier carrier) =>
+            carrier as ITextMap ?? throw new NotSupportedException($"Carrier {typeof(TCarrier)} is not a text map");
 
         internal void OnFinished(Span span) => SpanFinished?.Invoke(span);
 

@@ -53,14 +53,19 @@ public class HttpRetryHandler : RestClientPipelineDelegatingHandler, IHttpRetryO
             }
 
             Exception lastException = failure?.SourceException;
+            int retryCount = NextRetryCount(context, ownCount);
             if (!_detectionStrategy.ShouldRetry(context, lastException, cancellationToken)
-                || !_retryStrategy.IsRetryAllowed(context, NextRetryCount(context, ownCount), lastException, out TimeSpan delay))
+                || !_retryStrategy.IsRetryAllowed(context, retryCount, lastException, out TimeSpan delay))
             {
                 failure?.Throw();
                 return;
             }
 
-            int retryCount = CountRetry(context, ref ownCount);
+            ownCount++;
+            if (_linkedRetryKey != null)
+            {
+                context.Properties[LinkPropertyPrefix + _linkedRetryKey] = retryCount;
+            }
             context.ResponseContext.HttpResponse?.Dispose();
 
             _logger?.LogDebug("Retry {RetryName} attempt {RetryCount} of request {RequestName} in {RetryDelay}",
@@ -79,16 +84,5 @@ public class HttpRetryHandler : RestClientPipelineDelegatingHandler, IHttpRetryO
         return (_linkedRetryKey == null
             ? ownCount
             : context.GetPropertyValue<int>(LinkPropertyPrefix + _linkedRetryKey) ?? 0) + 1;
-    }
-
-    private int CountRetry(IRestClientContext context, ref int ownCount)
-    {
-        int count = NextRetryCount(context, ownCount);
-        ownCount++;
-        if (_linkedRetryKey != null)
-        {
-            context.Properties[LinkPropertyPrefix + _linkedRetryKey] = count;
-        }
-        return count;
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Autodesk.JsonApi.Model;
@@ -33,28 +34,7 @@ namespace Autodesk.JsonApi.Serialization
             WriteLinks(document.Links);
             if (document.Resources != null)
             {
-                writer.WritePropertyName("data");
-                if (document.IsCollection)
-                {
-                    writer.WriteStartArray();
-                    foreach (ApiResource resource in document.Resources)
-                    {
-                        WriteResource(resource);
-                    }
-                    writer.WriteEndArray();
-                }
-                else
-                {
-                    ApiResource resource = document.Resources.FirstOrDefault();
-                    if (resource == null)
-                    {
-                        writer.WriteNull();
-                    }
-                    else
-                    {
-                        WriteResource(resource);
-                    }
-                }
+                WriteData(document.Resources, document.IsCollection, WriteResource);
             }
             if (document.Included != null && document.Included.Any())
             {
@@ -111,30 +91,38 @@ namespace Autodesk.JsonApi.Serialization
             WriteObject("meta", relationship.Metadata);
             if (relationship.Data != null)
             {
-                writer.WritePropertyName("data");
-                if (relationship.IsCollection)
+                WriteData(relationship.Data, relationship.IsCollection, WriteResourceIdentifier);
+            }
+            writer.WriteEndObject();
+        }
+
+        /// <summary>
+        /// Writes primary data or a linkage: an array when it is a collection, else its single item or null.
+        /// </summary>
+        private void WriteData<T>(IEnumerable<T> items, bool isCollection, Action<T> writeItem) where T : class
+        {
+            writer.WritePropertyName("data");
+            if (isCollection)
+            {
+                writer.WriteStartArray();
+                foreach (T item in items)
                 {
-                    writer.WriteStartArray();
-                    foreach (ApiResourceIdentifier identifier in relationship.Data)
-                    {
-                        WriteResourceIdentifier(identifier);
-                    }
-                    writer.WriteEndArray();
+                    writeItem(item);
+                }
+                writer.WriteEndArray();
+            }
+            else
+            {
+                T item = items.FirstOrDefault();
+                if (item == null)
+                {
+                    writer.WriteNull();
                 }
                 else
                 {
-                    ApiResourceIdentifier identifier = relationship.Data.FirstOrDefault();
-                    if (identifier == null)
-                    {
-                        writer.WriteNull();
-                    }
-                    else
-                    {
-                        WriteResourceIdentifier(identifier);
-                    }
+                    writeItem(item);
                 }
             }
-            writer.WriteEndObject();
         }
 
         private void WriteResourceIdentifier(ApiResourceIdentifier identifier)

@@ -231,10 +231,9 @@ public class UIApplication
             throw new ArgumentException("There is no control with this index.", nameof(index));
         }
 
-        var service = (MultiServerService)ExternalServiceRegistry.GetService(ExternalServices.BuiltInExternalServices.TemporaryGraphicsHandlerService);
-        foreach (var id in service.GetActiveServerIds())
+        foreach (var handler in ActiveServers<ITemporaryGraphicsHandler>(ExternalServices.BuiltInExternalServices.TemporaryGraphicsHandlerService))
         {
-            (service.GetServer(id) as ITemporaryGraphicsHandler)?.OnClick(new TemporaryGraphicsCommandData(document, index));
+            handler.OnClick(new TemporaryGraphicsCommandData(document, index));
         }
     }
 
@@ -266,14 +265,20 @@ public class UIApplication
     /// <summary>Asks the active direct-drawing servers to render a view.</summary>
     internal static void Render(View view)
     {
-        var service = (MultiServerService)ExternalServiceRegistry.GetService(ExternalServices.BuiltInExternalServices.DirectContext3DService);
-        foreach (var id in service.GetActiveServerIds())
+        foreach (var server in ActiveServers<IDirectContext3DServer>(ExternalServices.BuiltInExternalServices.DirectContext3DService))
         {
-            if (service.GetServer(id) is IDirectContext3DServer server && server.CanExecute(view))
+            if (server.CanExecute(view))
             {
                 server.RenderScene(view, view.DisplayStyle);
             }
         }
+    }
+
+    /// <summary>The active servers of a built-in multi-server service that are of the given kind.</summary>
+    private static IEnumerable<T> ActiveServers<T>(ExternalServiceId serviceId)
+    {
+        var service = (MultiServerService)ExternalServiceRegistry.GetService(serviceId);
+        return service.GetActiveServerIds().Select(service.GetServer).OfType<T>();
     }
 }
 
