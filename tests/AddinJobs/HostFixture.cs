@@ -1,9 +1,8 @@
 using System.Diagnostics;
-using System.Net;
-using System.Net.Sockets;
 using System.Text.Json.Nodes;
 using CloudServices;
 using FileSyncService;
+using Tests.Http;
 
 namespace Tests.AddinJobs;
 
@@ -28,13 +27,8 @@ public sealed class HostFixture : IAsyncLifetime
 
     public async Task InitializeAsync()
     {
-        var output = new DirectoryInfo(AppContext.BaseDirectory.TrimEnd('/', '\\'));
-        var repo = output;
-        while (!File.Exists(Path.Combine(repo.FullName, "All.slnx")))
-            repo = repo.Parent!;
-        var configuration = output.Parent!.Name;
-        Copy(Path.Combine(repo.FullName, "example", "bin", configuration, "net8.0-windows"), HostFolder);
-        Copy(Path.Combine(repo.FullName, "003_AutodeskBim360RevitIssuesRemote", "bin", configuration, "net8.0"), Path.Combine(Root, "Remote"));
+        Copy(BuildOutput.Folder("example", "net8.0-windows"), HostFolder);
+        Copy(BuildOutput.Folder("003_AutodeskBim360RevitIssuesRemote", "net8.0"), Path.Combine(Root, "Remote"));
 
         // the stand-in's data, with a second model (Annex.rvt) beside Tower.rvt
         var data = JsonNode.Parse(File.ReadAllText(CloudServer.DefaultDataFile))!;
@@ -60,7 +54,7 @@ public sealed class HostFixture : IAsyncLifetime
               "Acme/Tower/Models/Tower.rvt": { "ForgeItemId": "{{Tower}}", "ForgeVersionId": "urn:adsk.wipprod:fs.file:vf.Model01?version=2", "ForgeVersionNumber": 2 },
               "Acme/Tower/Models/Annex.rvt": { "ForgeItemId": "{{Annex}}", "ForgeVersionId": "urn:adsk.wipprod:fs.file:vf.Model02?version=2", "ForgeVersionNumber": 2 } } }
             """);
-        _fileSyncUrl = $"http://127.0.0.1:{FreePort()}/";
+        _fileSyncUrl = $"http://127.0.0.1:{LocalServer.FreePort()}/";
         _fileSync = FileSyncServer.Start(Drive, Drive + ".json", _fileSyncUrl);
     }
 
@@ -87,15 +81,6 @@ public sealed class HostFixture : IAsyncLifetime
     /// <summary>Starts the example host; the user's data lives in <paramref name="userData"/> (a new folder when null).</summary>
     public HostProcess Start(string userData = null) =>
         new(HostFolder, userData ?? Directory.CreateDirectory(Path.Combine(Root, "user-" + Guid.NewGuid().ToString("N"))).FullName, _fileSyncUrl);
-
-    private static int FreePort()
-    {
-        var listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-        listener.Stop();
-        return port;
-    }
 
     private static void Copy(string from, string to)
     {
@@ -173,6 +158,9 @@ public sealed class HostProcess : IDisposable
         var watch = Stopwatch.StartNew();
         while (watch.Elapsed.TotalSeconds < seconds)
         {
+            var exited = _process.HasExited;
+            if (exited)
+                _process.WaitForExit(); // the last output lines may still be on their way
             lock (_lines)
             {
                 var from = after == null ? 0 : _lines.FindLastIndex(l => l.Contains(after, StringComparison.Ordinal)) + 1;
@@ -181,7 +169,7 @@ public sealed class HostProcess : IDisposable
                     return line;
             }
 
-            if (_process.HasExited)
+            if (exited)
                 break;
             Thread.Sleep(50);
         }

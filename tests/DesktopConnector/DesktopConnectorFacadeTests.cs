@@ -1,8 +1,7 @@
-using System.Net;
-using System.Net.Sockets;
 using System.Resources;
 using Autodesk.Bim360.DesktopConnector.Issues;
 using FileSyncService;
+using Tests.Http;
 
 namespace Tests.DesktopConnector;
 
@@ -25,10 +24,7 @@ public sealed class DesktopConnectorFacadeTests : IDisposable
         File.WriteAllText(_file, "model");
         File.WriteAllText(Path.Combine(_drive, "Acme", "Tower", "Models", "local.rvt"), "model");
         WriteData(true);
-        var listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        var address = $"http://127.0.0.1:{((IPEndPoint)listener.LocalEndpoint).Port}/";
-        listener.Stop();
+        var address = $"http://127.0.0.1:{LocalServer.FreePort()}/";
         Environment.SetEnvironmentVariable("FILESYNC_SERVICE_URL", address);
         _server = FileSyncServer.Start(_drive, _dataFile, address);
     }

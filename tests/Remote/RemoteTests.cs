@@ -43,14 +43,7 @@ public sealed class RemoteFixture : IAsyncLifetime
     }
 
     /// <summary>003's build output holds it with all its dependencies, as the add-in's `Remote` folder does.</summary>
-    private static string RemoteFolder()
-    {
-        var output = new DirectoryInfo(AppContext.BaseDirectory.TrimEnd('/', '\\'));
-        var root = output;
-        while (!File.Exists(Path.Combine(root.FullName, "All.slnx")))
-            root = root.Parent!;
-        return Path.Combine(root.FullName, "003_AutodeskBim360RevitIssuesRemote", "bin", output.Parent!.Name, "net8.0");
-    }
+    private static string RemoteFolder() => BuildOutput.Folder("003_AutodeskBim360RevitIssuesRemote", "net8.0");
 
     private sealed class Cast<T> : IRemoteAdapterFactory<T>
     {

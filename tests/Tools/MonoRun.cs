@@ -8,18 +8,11 @@ namespace Tests.Tools;
 /// </summary>
 sealed class MonoRun : IDisposable
 {
-#if DEBUG
-    const string Configuration = "Debug";
-#else
-    const string Configuration = "Release";
-#endif
-    static readonly string Root = FindRoot();
-
     public string Home { get; } = Directory.CreateTempSubdirectory("tools").FullName;
 
     public string Machine => Path.Combine(Home, "machine");
 
-    public static string Program(string project, string exe) => Path.Combine(Root, project, "bin", Configuration, "net48", exe);
+    public static string Program(string project, string exe) => Path.Combine(BuildOutput.Folder(project, "net48"), exe);
 
     public static string Driver => Program("tests/Tools/Driver", "ToolsDriver.exe");
 
@@ -58,12 +51,4 @@ sealed class MonoRun : IDisposable
     }
 
     public void Dispose() => Directory.Delete(Home, true);
-
-    static string FindRoot()
-    {
-        string dir = AppContext.BaseDirectory;
-        while (!File.Exists(Path.Combine(dir, "All.slnx")))
-            dir = Path.GetDirectoryName(dir) ?? throw new InvalidOperationException("All.slnx not found above " + AppContext.BaseDirectory);
-        return dir;
-    }
 }
