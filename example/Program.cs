@@ -60,7 +60,8 @@ public sealed class Host
     public int Run(TextReader input, string addinPath)
     {
         _dispatcher = Dispatcher.CurrentDispatcher;
-        var reader = new Thread(() => ReadCommands(input)) { IsBackground = true, Name = "input" };
+        var first = LogInBeforeStart(input);
+        var reader = new Thread(() => ReadCommands(input, first)) { IsBackground = true, Name = "input" };
         _dispatcher.BeginInvoke(new Action(() =>
         {
             if (Start(addinPath))
@@ -78,10 +79,25 @@ public sealed class Host
         return _exitCode;
     }
 
-    private void ReadCommands(TextReader input)
+    /// <summary>Takes the login lines that open the input before the add-in loads, as a host starts with its user signed in; returns the first other line.</summary>
+    private string LogInBeforeStart(TextReader input)
     {
         string line;
-        while ((line = input.ReadLine()) != null)
+        while ((line = input.ReadLine()?.Trim()) != null && (line.Length == 0 || line.StartsWith('#') || line.StartsWith("login ", StringComparison.Ordinal)))
+        {
+            if (line.StartsWith("login ", StringComparison.Ordinal))
+            {
+                _out.WriteLine($"> {line}");
+                LogIn(line[6..]);
+            }
+        }
+
+        return line;
+    }
+
+    private void ReadCommands(TextReader input, string first)
+    {
+        for (var line = first; line != null; line = input.ReadLine())
         {
             line = line.Trim();
             if (line.Length == 0 || line.StartsWith('#'))

@@ -13,7 +13,8 @@ public class StartTests(HostFixture fixture) : IClassFixture<HostFixture>
     [Fact]
     public void J1_start_shows_the_ribbon_and_registers_the_panes_and_quit_shuts_down()
     {
-        var host = fixture.Start();
+        var host = fixture.Start().Send("quit"); // the host reads its first command before it loads the add-in
+        host.WaitFor("shut down");
         var ribbon = host.Output;
         Assert.Contains("started: Succeeded", ribbon);
         var buttons = new[] { "button Overview", "button Issues", "button Links", "button Reload" }.Select(b => ribbon.IndexOf(b, StringComparison.Ordinal)).ToList();
@@ -22,9 +23,6 @@ public class StartTests(HostFixture fixture) : IClassFixture<HostFixture>
         Assert.Contains("available when Autodesk.Bim360.Revit.Issues.Addin.Commands.ReloadCommandAvailability", ribbon);
         Assert.Contains("pane Issues (c4dd84ec-7ca3-4376-8d0d-a2d7ab51839d): hidden", ribbon);
         Assert.Contains("pane Overview (7ea0c015-108d-4a04-be52-319251f66e78): hidden", ribbon);
-
-        host.Send("quit");
-        host.WaitFor("shut down");
         host.Dispose();
     }
 

@@ -118,7 +118,6 @@ public sealed class HostProcess : IDisposable
         _process.Start();
         _process.BeginOutputReadLine();
         _process.BeginErrorReadLine();
-        WaitFor("ready");
     }
 
     public string UserData { get; }
