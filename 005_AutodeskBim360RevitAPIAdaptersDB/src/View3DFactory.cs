@@ -1,4 +1,5 @@
 using Autodesk.Bim360.RevitAPI.Adapters.DB;
+using Autodesk.Bim360.RevitAPI.Adapters.DB.Impl;
 using System.Diagnostics.CodeAnalysis;
 using System;
 using Autodesk.Revit.DB;
@@ -41,7 +42,7 @@ public sealed class View3DFactory : IView3DFactory
         //One of those viewTypes close boundaries of model, clips forge file partially.
         //Removing the template from the view 3D fixed the problem.
         view3D.ViewTemplateId = new ElementId(-1);
-        view3D.DisplayStyle = DisplayStyle.Shading;
+        view3D.DisplayStyle = Autodesk.Revit.DB.DisplayStyle.Shading;
 
     return new View3DAdapter( view3D );
   }

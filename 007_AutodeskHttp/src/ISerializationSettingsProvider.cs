@@ -1,3 +1,4 @@
+using Autodesk.Extensions.Json.Serialization;
 using Newtonsoft.Json;
 
 namespace Autodesk.Http

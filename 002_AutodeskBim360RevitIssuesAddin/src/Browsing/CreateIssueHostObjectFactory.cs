@@ -4,7 +4,7 @@ using Autodesk.Bim360.Revit.Issues.Addin.UI;
 
 namespace Autodesk.Bim360.Revit.Issues.Addin.Browsing
 {
-    public class CreateIssueHostObjectFactory : ICreateIssueHostObjectFactory
+    public class CreateIssueHostObjectFactory
     {
         private readonly IDialogLookup          _dialogLookup;
         private readonly IRequestCoordinator    _requestCoordinator;

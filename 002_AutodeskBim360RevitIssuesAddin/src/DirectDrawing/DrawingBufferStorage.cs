@@ -8,7 +8,7 @@ namespace Autodesk.Bim360.Revit.Issues.Addin.DirectDrawing
     /// <summary>
     /// Represents an class that contains all the geometry information neccesarry to draw the cube with each diferent type of DisplayStyle
     /// </summary>
-    internal class DrawingBufferStorage : IDrawingBufferStorage
+    internal class DrawingBufferStorage
     {
         private readonly object _lock = new object();
         public DrawingBufferStorage(DisplayStyle displayStyle)

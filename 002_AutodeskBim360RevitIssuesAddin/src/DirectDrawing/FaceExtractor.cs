@@ -8,7 +8,7 @@ using Autodesk.Bim360.RevitAPI.Adapters.Helpers;
 
 namespace Autodesk.Bim360.Revit.Issues.Addin.DirectDrawing
 {
-    public class FaceExtractor : IFaceExtractor
+    public class FaceExtractor
     {
         #region Fields
         private readonly IAdapterFactory _adapterFactory;

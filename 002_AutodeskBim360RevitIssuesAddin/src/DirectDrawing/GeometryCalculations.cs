@@ -5,7 +5,7 @@ using Autodesk.Bim360.RevitAPI.Adapters.DB;
 namespace Autodesk.Bim360.Revit.Issues.Addin.DirectDrawing
 {
     [ExcludeFromCodeCoverage]
-    public class GeometryCalculations : IGeometryCalculations
+    public class GeometryCalculations
     {
         #region Constants
         //  Axis constants

@@ -7,7 +7,7 @@ using Autodesk.Bim360.RevitAPI.Adapters.DB.Impl;
 namespace Autodesk.Bim360.Revit.Issues.Addin.DirectDrawing
 {
     [ExcludeFromCodeCoverage]
-    public class GeometryFactory : IGeometryFactory
+    public class GeometryFactory
     {
         private const int CoordinateLength2d = 2;
         private const int CoordinateLength3d = 3;

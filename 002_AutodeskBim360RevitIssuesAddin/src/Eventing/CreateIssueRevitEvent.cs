@@ -17,25 +17,30 @@ namespace Autodesk.Bim360.Revit.Issues.Addin.Eventing
     /// </summary>
     internal class CreateIssueRevitEvent : IRevitEvent
     {
-        private readonly ICreateIssueDialogSettingsFactory _createIssueDialogSettingsFactory;
+        private readonly CreateIssueDialogSettingsFactory _createIssueDialogSettingsFactory;
         private readonly IRequestHandlerFactory _requestHandlerFactory;
+        private readonly IRevitCurrentUIApplicationProvider _applicationProvider;
 
         /// <summary>
         /// Initializes a new instance of the <see cref="CreateIssueRevitEvent"/> class.
         /// </summary>
         /// <param name="createIssueDialogSettingsFactory">A factory for <see cref="IDialogSettings"/></param>
         /// <param name="requestHandlerFactory">A factory for <see cref="IRequestHandler"/></param>
+        /// <param name="applicationProvider">Gives the application the event runs in</param>
         public CreateIssueRevitEvent(
-            ICreateIssueDialogSettingsFactory createIssueDialogSettingsFactory,
-            IRequestHandlerFactory requestHandlerFactory)
+            CreateIssueDialogSettingsFactory createIssueDialogSettingsFactory,
+            IRequestHandlerFactory requestHandlerFactory,
+            IRevitCurrentUIApplicationProvider applicationProvider)
         {
             _createIssueDialogSettingsFactory = createIssueDialogSettingsFactory;
             _requestHandlerFactory = requestHandlerFactory;
+            _applicationProvider = applicationProvider;
         }
 
         /// <inheritdoc />
-        public void Execute(IUIApplication app, CancellationToken ct)
+        public void Execute(CancellationToken ct)
         {
+            IUIApplication app = _applicationProvider.Current;
             ISelectionFilter filter = new IssueCreatableSelectionFilter();
             IUIDocument uiDocument = app.ActiveUIDocument;
             if (uiDocument == null)

@@ -11,19 +11,19 @@ using Autodesk.Bim360.Revit.Issues.Shared.Helpers;
 
 namespace Autodesk.Bim360.Revit.Issues.Addin.UI
 {
-    public class CreateIssueDialogSettingsFactory : ICreateIssueDialogSettingsFactory
+    public class CreateIssueDialogSettingsFactory
     {
         private const int DialogWidth = 1000;
         private const int DialogHeight = 700;
 
         private readonly IEnvironmentConfigProvider _environmentConfigProvider;
         private readonly IGuidFactory _guidFactory;
-        private readonly ICreateIssueHostObjectFactory _createIssueHostObjectFactory;
+        private readonly CreateIssueHostObjectFactory _createIssueHostObjectFactory;
 
         public CreateIssueDialogSettingsFactory(
             IEnvironmentConfigProvider environmentConfigProvider,
             IGuidFactory guidFactory,
-            ICreateIssueHostObjectFactory createIssueHostObjectFactory)
+            CreateIssueHostObjectFactory createIssueHostObjectFactory)
         {
             _environmentConfigProvider = environmentConfigProvider;
             _guidFactory = guidFactory;

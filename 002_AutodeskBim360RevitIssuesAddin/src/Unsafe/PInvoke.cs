@@ -9,4 +9,7 @@ internal static class PInvoke
 {
     [DllImport("user32.dll")]
     public static extern bool PostMessage(IntPtr hWnd, uint msg, uint wParam, uint lParam);
+
+    [DllImport("user32.dll")]
+    public static extern bool UnhookWindowsHookEx(IntPtr hhk);
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
+using Autodesk.Bim360.RevitAPI.Adapters.DB.ExtensibleStorage.Impl;
 using RevitSchema = Autodesk.Revit.DB.ExtensibleStorage.Schema;
 
 namespace Autodesk.Bim360.RevitAPI.Adapters.DB.ExtensibleStorage;

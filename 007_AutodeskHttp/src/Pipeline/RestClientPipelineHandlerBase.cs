@@ -13,6 +13,8 @@ namespace Autodesk.Http.Pipeline
             set;
         }
 
+        public IRestClientPipelineHandlerController HandlerController { get; set; }
+        public Task SendAsync(IRestClientContext context, CancellationToken cancellationToken) => InvokeAsync(context, cancellationToken);
 
         public virtual async Task InvokeAsync(IRestClientContext context, CancellationToken cancellationToken)
         {
@@ -26,7 +28,7 @@ namespace Autodesk.Http.Pipeline
             try
             {
                 await PreInvokeAsync(context, cancellationToken).ConfigureAwait(false);
-                await InnerHandler.InvokeAsync(context, cancellationToken).ConfigureAwait(false);
+                await InnerHandler.SendAsync(context, cancellationToken).ConfigureAwait(false);
                 await PostInvokeAsync(context, cancellationToken).ConfigureAwait(false);
             }
             finally

@@ -1,4 +1,5 @@
 using System.Diagnostics.CodeAnalysis;
+using Autodesk.Bim360.RevitAPI.Adapters.DB.Impl;
 
 namespace Autodesk.Bim360.RevitAPI.Adapters.DB
 {

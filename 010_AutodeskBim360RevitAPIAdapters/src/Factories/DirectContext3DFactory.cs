@@ -1,5 +1,6 @@
 using Autodesk.Bim360.RevitAPI.Adapters.DB;
 using Autodesk.Bim360.RevitAPI.Adapters.DB.DirectContext3D;
+using Autodesk.Bim360.RevitAPI.Adapters.DB.DirectContext3D.Impl;
 using System.Diagnostics.CodeAnalysis;
 
 namespace Autodesk.Bim360.RevitAPI.Adapters.Factories

@@ -1,5 +1,6 @@
 using System.Diagnostics.CodeAnalysis;
 using Autodesk.Bim360.RevitAPI.Adapters.DB;
+using Autodesk.Bim360.RevitAPI.Adapters.DB.Impl;
 
 namespace Autodesk.Bim360.RevitAPI.Adapters.Factories
 {

@@ -138,6 +138,11 @@ public class Document : APIObject
     private readonly Units _units = new();
     private long _nextId = 1;
 
+    /// <summary>The documents made so far (while they live), which the cloud look-ups of Collaborate search.</summary>
+    internal static readonly System.Runtime.CompilerServices.ConditionalWeakTable<Document, object> Made = new();
+
+    public Document() => Made.Add(this, null);
+
     public string Title { get; init; } = string.Empty;
     private string _pathName = string.Empty;
 
