@@ -42,6 +42,7 @@ public class ActiveModelUpdater : IActiveModelUpdater
             return;
         }
 
+        _retryAttemptCount = 0;
         bool success;
         do
         {
