@@ -241,7 +241,8 @@ namespace Autodesk.Bim360.Revit.Issues.Addin.Browsing
 
         private string ComposeFolderPath(IItemFacade item, IItemFacade projectRoot)
         {
-            return item.WorkspacePath.Replace(projectRoot.WorkspacePath, string.Empty).Replace(item.Name, string.Empty);
+            var folderPath = item.WorkspacePath.Replace(projectRoot.WorkspacePath, string.Empty);
+            return folderPath.EndsWith(item.Name, StringComparison.Ordinal) ? folderPath.Substring(0, folderPath.Length - item.Name.Length) : folderPath;
         }
     }
 }
