@@ -16,6 +16,7 @@ namespace Autodesk.Bim360.Revit.Issues.Addin.Browsing
         private bool _created = false;
         private bool _deferredLoad = false;
         private string _deferredUrl;
+        private readonly object _deferredLock = new object();
 
         protected IssuesAddinWebBrowser(ITemplateProvider templateProvider, ILogger logger)
         {
@@ -47,21 +48,25 @@ namespace Autodesk.Bim360.Revit.Issues.Addin.Browsing
         {
             _logger.LogInformation("RIA: LoadOrDefer:enter");
 
-            if (_created)
+            lock (_deferredLock)
             {
-                _logger.LogInformation("RIA: LoadOrDefer: CEF is initialised, loading");
-                
-                this.Load(url);
+                if (!_created)
+                {
+                    _logger.LogInformation("RIA: LoadOrDefer: CEF is not initialised, deferring");
+
+                    _deferredLoad = true;
+                    _deferredUrl = url;
+
+                    return;
+                }
+
                 _deferredLoad = false;
                 _deferredUrl = null;
-
-                return;
             }
 
-            _logger.LogInformation("RIA: LoadOrDefer: CEF is not initialised, deferring");
-            
-            _deferredLoad = true;
-            _deferredUrl = url;
+            _logger.LogInformation("RIA: LoadOrDefer: CEF is initialised, loading");
+
+            this.Load(url);
         }
 
         public bool OnBeforePopup(IWebBrowser browserControl, IBrowser browser, IFrame frame, string targetUrl, string targetFrameName,
@@ -76,18 +81,24 @@ namespace Autodesk.Bim360.Revit.Issues.Addin.Browsing
         {
             _logger.LogInformation("RIA: OnAfterCreated:enter");
             
-            _created = true;
-
-            if (!_deferredLoad)
+            string deferredUrl;
+            lock (_deferredLock)
             {
-                return;
+                _created = true;
+
+                if (!_deferredLoad)
+                {
+                    return;
+                }
+
+                _deferredLoad = false;
+                deferredUrl = _deferredUrl;
+                _deferredUrl = null;
             }
 
             _logger.LogInformation("RIA: OnAfterCreated: loading a deferred url");
-            
-            _deferredLoad = false;
-            this.Load(_deferredUrl);
-            _deferredUrl = null;
+
+            this.Load(deferredUrl);
         }
 
         public bool DoClose(IWebBrowser browserControl, IBrowser browser)
@@ -97,7 +108,10 @@ namespace Autodesk.Bim360.Revit.Issues.Addin.Browsing
 
         public void OnBeforeClose(IWebBrowser browserControl, IBrowser browser)
         {
-            _created = false;
+            lock (_deferredLock)
+            {
+                _created = false;
+            }
         }
     }
 }
