@@ -207,9 +207,12 @@ public class IssuesHostObject : RiaRefreshableHostObject, IIssuesHostObject
             return;
         }
 
-        var activeModel = _applicationState.ActiveModel;
-        var activeModelDto = activeModel == null ? "{}" : new ModelDto(activeModel).ToJson();
-        await callback.ExecuteAsync(activeModelDto).ConfigureAwait(continueOnCapturedContext: false);
+        using (callback)
+        {
+            var activeModel = _applicationState.ActiveModel;
+            var activeModelDto = activeModel == null ? "{}" : new ModelDto(activeModel).ToJson();
+            await callback.ExecuteAsync(activeModelDto).ConfigureAwait(continueOnCapturedContext: false);
+        }
     }
 #endregion Model
 
@@ -292,12 +295,15 @@ public class IssuesHostObject : RiaRefreshableHostObject, IIssuesHostObject
             return;
         }
 
-        var issueFilters = _applicationState.IssueFilters;
-        if (string.IsNullOrEmpty(issueFilters))
+        using (callback)
         {
-            issueFilters = "{}";
+            var issueFilters = _applicationState.IssueFilters;
+            if (string.IsNullOrEmpty(issueFilters))
+            {
+                issueFilters = "{}";
+            }
+            await callback.ExecuteAsync(issueFilters).ConfigureAwait(continueOnCapturedContext: false);
         }
-        await callback.ExecuteAsync(issueFilters).ConfigureAwait(continueOnCapturedContext: false);
     }
 
     public void SetFilters(string issueFilters)
@@ -527,6 +533,7 @@ public class IssuesHostObject : RiaRefreshableHostObject, IIssuesHostObject
             _notificationCallback?.Dispose();
             _createIssueStatusChanged?.Dispose();
             _createIssueRequestCompleteCallback?.Dispose();
+            _applicationState.PropertyChanged -= ApplicationStatePropertyChanged;
         }
     }
 #endregion IRefreshable
