@@ -40,6 +40,7 @@ namespace Autodesk.Bim360.Revit.Issues.Addin.Browsing
 
         public void RegisterPropertyChangedCallback(IJavascriptCallback propertyChangedCallback)
         {
+            _propertyChangedCallback?.Dispose();
             _propertyChangedCallback = propertyChangedCallback;
         }
 
@@ -137,6 +138,7 @@ namespace Autodesk.Bim360.Revit.Issues.Addin.Browsing
             base.Dispose(disposing);
             if (disposing)
             {
+                _applicationState.PropertyChanged -= ApplicationStateOnPropertyChanged;
                 _propertyChangedCallback?.Dispose();
             }
         }
