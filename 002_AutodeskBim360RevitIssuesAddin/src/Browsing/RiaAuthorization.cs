@@ -54,6 +54,7 @@ namespace Autodesk.Bim360.Revit.Issues.Addin.Browsing
 
             if (!callback.CanExecute)
             {
+                callback.Dispose();
                 return;
             }
             using (callback)
