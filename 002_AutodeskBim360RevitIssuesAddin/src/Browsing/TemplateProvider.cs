@@ -14,9 +14,9 @@ namespace Autodesk.Bim360.Revit.Issues.Addin.Browsing
                 throw new DirectoryNotFoundException("Cannot find assembly directory.");
             }
 
-            var offlineTemplatePath = Path.Combine(dir, "Browsing", "templates", KnownTemplates.Offline);
+            var templatePath = Path.Combine(dir, "Browsing", "templates", templateName);
 
-            var text = File.ReadAllText(offlineTemplatePath);
+            var text = File.ReadAllText(templatePath);
             return text;
         }
     }
