@@ -151,7 +151,11 @@ namespace Autodesk.Bim360.Revit.Issues.Addin.DirectDrawing
 
         public IOutline GetBoundingBox( IView dBView )
         {
-            var box = ((ISolid) _geomObj).GetBoundingBox();
+            if ( !( _geomObj is ISolid solid ) )
+            {
+                return _adapterFactory.CreateOutline( _offset, _offset );
+            }
+            var box = solid.GetBoundingBox();
             var min = box.Min.Add( _offset );
             var max = box.Max.Add( _offset );
             var outline = _adapterFactory.CreateOutline( min, max );
