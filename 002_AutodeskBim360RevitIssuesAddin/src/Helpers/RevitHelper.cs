@@ -14,7 +14,7 @@ namespace Autodesk.Bim360.Revit.Issues.Addin.Helpers
         /// <inheritdoc/>
         public void PokeRevit()
         {
-            var currentProcess = Process.GetCurrentProcess();
+            using var currentProcess = Process.GetCurrentProcess();
 
             if (currentProcess.HasExited)
                 return;
