@@ -81,7 +81,7 @@ namespace Autodesk.Bim360.Revit.Issues.Addin.Remoting
         }
 
         /// <inheritdoc />>
-        public Task<IReadOnlyCollection<Version>> ListItemsAsync(IEnumerable<string> itemIds, string projectId, CancellationToken cancellationToken = default)
+        public Task<IReadOnlyCollection<Autodesk.Bim360.Revit.Issues.Shared.Forge.Entities.Version>> ListItemsAsync(IEnumerable<string> itemIds, string projectId, CancellationToken cancellationToken = default)
         {
             // RelatedModelPropsValidator matches the returned versions to its inputs by ItemUrn
             // and Name.
