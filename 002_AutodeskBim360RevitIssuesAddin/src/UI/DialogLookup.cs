@@ -54,7 +54,12 @@ namespace Autodesk.Bim360.Revit.Issues.Addin.UI
 
             if (_openDialogs.TryAdd(dialog.Id, dialogDetails))
             {
-                dispatcher.Invoke(() => { dialogDetails.Item2.ShowDialog(); });
+                dispatcher.Invoke(() =>
+                {
+                    dialogDetails.Item2.ShowDialog();
+                    // ShowDialog returns once the window has closed, however it was closed
+                    _openDialogs.TryRemove(dialog.Id, out _);
+                });
 
                 return dialog.Id;
             }
