@@ -33,8 +33,8 @@ public sealed class OssObject
         const string urnPrefix = UrnPrefix;
         string urn = ossUrn.Replace(urnPrefix, string.Empty);
         // After the prefix is removed, splitting "bkt/photo.png" gives ["bkt", "photo.png"];
-        // segments past the second are dropped, so "bkt/dir/x" yields ObjectName "dir".
-        string[] urnParts = urn.Split('/');
+        // everything after the first slash stays in the object name, so "bkt/dir/x" yields ObjectName "dir/x".
+        string[] urnParts = urn.Split(new[] { '/' }, 2);
         if (urnParts.Length < 2)
         {
             throw new FormatException($"The number of parts of the OSS Urn {ossUrn} is not correct.");
