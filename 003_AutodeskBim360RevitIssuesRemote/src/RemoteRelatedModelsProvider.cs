@@ -122,6 +122,10 @@ namespace Autodesk.Bim360.Revit.Issues.Remote
             catch (Autodesk.Http.JsonApi.JsonApiException ex)
             {
                 _logger.LogError($"RIA: ForgeClient.ListItemsAsync: Exception: {ex.Response?.StatusCode} {ex.Message}");
+                if (ex.Response == null)
+                {
+                    throw;
+                }
                 throw new Shared.Exceptions.ForgeApiException(ex.Response.StatusCode, ex.Message);
             }
             finally
