@@ -11,7 +11,7 @@ namespace Autodesk.Bim360.Revit.Issues.Shared.Adapters.System.IO
             _fileInfo = fileInfo;
         }
 
-        public string Name { get { return _fileInfo.Name.Replace(".data", ""); } }
+        public string Name { get { return _fileInfo.Name.EndsWith(".data") ? _fileInfo.Name.Substring(0, _fileInfo.Name.Length - ".data".Length) : _fileInfo.Name; } }
         public string FullName => _fileInfo.FullName;
     }
 }
