@@ -9,8 +9,7 @@ namespace Autodesk.Bim360.Revit.Issues.Shared.Remoting
     /// sponsoring an object, for example while the object is being "sent" to another app domain
     /// where sponsorships are not preserved (e.g. serialized an deserialized).
     /// </summary>
-    [Serializable]
-    public sealed class Sponsor<T> : ISponsor<T>, IDisposable, ISponsor
+    public sealed class Sponsor<T> : MarshalByRefObject, ISponsor<T>, IDisposable, ISponsor
         where T : class
     {
         private bool _disposed;
@@ -52,6 +51,11 @@ namespace Autodesk.Bim360.Revit.Issues.Shared.Remoting
 
                 return _instance;
             }
+        }
+
+        public override object InitializeLifetimeService()
+        {
+            return null;
         }
 
         public TimeSpan Renewal(ILease lease)
