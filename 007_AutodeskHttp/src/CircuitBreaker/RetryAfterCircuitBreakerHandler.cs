@@ -45,7 +45,8 @@ namespace Autodesk.Http.CircuitBreaker
 
 		protected override bool CloseCircuit(IRestClientContext context, CircuitBreakInfo existingBreak)
 		{
-			return Interlocked.CompareExchange(ref _currentBreak, null, existingBreak).ToMaybe().HasValue;
+			var original = Interlocked.CompareExchange(ref _currentBreak, null, existingBreak);
+			return original != null && ReferenceEquals(original, existingBreak);
 		}
 	}
 }
