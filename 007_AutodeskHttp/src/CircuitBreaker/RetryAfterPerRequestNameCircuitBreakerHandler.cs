@@ -46,7 +46,7 @@ namespace Autodesk.Http.CircuitBreaker
 
 		protected override bool CloseCircuit(IRestClientContext context, CircuitBreakInfo existingBreak)
 		{
-			return _circuitBreaks.TryRemove(context.RequestContext.RequestName, out CircuitBreakInfo _);
+			return ((ICollection<KeyValuePair<string, CircuitBreakInfo>>)_circuitBreaks).Remove(new KeyValuePair<string, CircuitBreakInfo>(context.RequestContext.RequestName, existingBreak));
 		}
 	}
 }
