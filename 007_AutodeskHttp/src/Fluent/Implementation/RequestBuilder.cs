@@ -156,7 +156,7 @@ namespace Autodesk.Http.Fluent.Implementation
             RequestName = requestName;
             
             FormSigningOverrides = new HashSet<string>();
-            ContentEncoding = new SortedSet<string>();
+            ContentEncoding = new List<string>();
 
         }
 
