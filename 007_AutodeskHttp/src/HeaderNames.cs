@@ -68,7 +68,7 @@ namespace Autodesk.Http
         {
             headers.IsNotNull(nameof(headers));
 
-            return headers.Where(x => x.Key.StartsWith(XAdsPrefix)).ToDictionary(x => x.Key, x => string.Join(",", x.Value));
+            return headers.Where(x => x.Key.StartsWith(XAdsPrefix, StringComparison.OrdinalIgnoreCase)).ToDictionary(x => x.Key, x => string.Join(",", x.Value));
         }
         public static string FormatETag(string value)
         {
