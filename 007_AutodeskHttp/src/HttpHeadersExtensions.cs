@@ -29,7 +29,14 @@ namespace Autodesk.Http
 
             if (result && val != null)
             {
-                value = (T)Convert.ChangeType(val, typeof(T));
+                try
+                {
+                    value = (T)Convert.ChangeType(val, typeof(T));
+                }
+                catch (FormatException)
+                {
+                    result = false;
+                }
             }
 
             return result;
