@@ -80,7 +80,8 @@ public abstract class ReflectedRequestMarshaller : RequestMarshallerBase
         RestRequest input)
     {
         var objToSerialize = info.TargetProperty?.GetValue(input) ??
-                             info.SerializableProperties.ToDictionary(k => k.Key, v => v.Value.GetValue(input));
+                             info.SerializableProperties?.ToDictionary(k => k.Key, v => v.Value.GetValue(input)) ??
+                             new Dictionary<string, object>();
 
         return objToSerialize;
     }
@@ -98,7 +99,7 @@ public abstract class ReflectedRequestMarshaller : RequestMarshallerBase
 
         var runtimeContext = context.RuntimeContext;
 
-        var cacheKey = $"{runtimeContext.CallingType.Name}.{runtimeContext.CallingMethodInfo.Name}.{restRequestType.Name}";
+        var cacheKey = $"{runtimeContext.CallingType.FullName}.{runtimeContext.CallingMethodInfo.Name}.{restRequestType.FullName}";
         var regInfo = ReflectionCache.GetOrCreate(
             cacheKey,
             entry =>
@@ -161,7 +162,7 @@ public abstract class ReflectedRequestMarshaller : RequestMarshallerBase
         Check.IsNotNull(context.RuntimeContext.CallingMethodInfo, nameof(context.RuntimeContext.CallingMethodInfo));
 
         var xx = context.RuntimeContext.CallingMethodInfo.Name;
-        var index = xx.IndexOf("Async", StringComparison.OrdinalIgnoreCase);
+        var index = xx.EndsWith("Async", StringComparison.OrdinalIgnoreCase) ? xx.Length - "Async".Length : -1;
         var requestName = index != -1 ? xx.Substring(
             startIndex: 0,
             length: index) : xx;
