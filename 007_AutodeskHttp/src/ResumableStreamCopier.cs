@@ -81,6 +81,7 @@ public class ResumableStreamCopier : IResumableStreamCopier
             try
             {
                 long writtenSoFar = 0;
+                long writtenAtLastResume = -1;
 
                 while (true)
                 {
@@ -97,10 +98,17 @@ public class ResumableStreamCopier : IResumableStreamCopier
                         break;
                     }
 
-                    // Every failure triggers another range request. The loop keeps no count of its
-                    // own, so it ends only on a zero-byte read or an exception.
+                    // A failure triggers another range request, unless nothing was written since the
+                    // previous range request, in which case the download fails with an exception.
                     if (copied.state == CopyState.ReadFailure)
                     {
+                        if (writtenSoFar == writtenAtLastResume)
+                        {
+                            throw new IOException("The download could not be resumed.");
+                        }
+
+                        writtenAtLastResume = writtenSoFar;
+
                         // dispose so we don't initiatlize a named tracer twice
                         tracingScope.Dispose();
                         tracingScope = null;
