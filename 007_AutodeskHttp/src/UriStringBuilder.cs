@@ -259,7 +259,7 @@ public class UriStringBuilder
         {
             // Each pair splits at its first '=' only, so 'x=a=b' gives key x and value 'a=b'.
             var split = kvp.Split('=', 2);
-            dict.AddToValueCollection(split[0], split[1]);
+            dict.AddToValueCollection(split[0], split.Length > 1 ? split[1] : string.Empty);
         }
 
         return dict;
