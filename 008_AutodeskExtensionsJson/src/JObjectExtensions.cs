@@ -36,7 +36,7 @@ namespace Autodesk.Extensions.Json
         {
             Check.IsNotNull(source, nameof(source));
 
-            return !source.HasOne();
+            return source.Count > 1;
         }
     }
 }
