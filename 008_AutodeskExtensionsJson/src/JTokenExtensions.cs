@@ -90,7 +90,10 @@ namespace Autodesk.Extensions.Json
                     var bBoolean = b.Value<bool>();
                     return aBoolean == bBoolean;
                 case JsonDataType.Number:
-                    // Both sides are read as double, so 1 and 1.0 compare equal.
+                    // Two integers compare exactly; otherwise both sides are read as double, so 1
+                    // and 1.0 compare equal.
+                    if (a.Type == JTokenType.Integer && b.Type == JTokenType.Integer)
+                        return JToken.DeepEquals(a, b);
                     var aNum = a.Value<double>();
                     var bNum = b.Value<double>();
                     return aNum == bNum;
