@@ -273,14 +273,16 @@ namespace AnyCADPropertyMappingTool
 
         public void SelectFolderPath()
         {
-            FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
-            folderBrowserDialog.Description = System.Windows.Application.Current.FindResource("BrowseDescription").ToString();
-            DialogResult dialogResult = folderBrowserDialog.ShowDialog();
-            if (dialogResult == System.Windows.Forms.DialogResult.OK)
+            using (FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog())
             {
-                if (LoadCADFormats(folderBrowserDialog.SelectedPath))
+                folderBrowserDialog.Description = System.Windows.Application.Current.FindResource("BrowseDescription").ToString();
+                DialogResult dialogResult = folderBrowserDialog.ShowDialog();
+                if (dialogResult == System.Windows.Forms.DialogResult.OK)
                 {
-                    FolderPath = folderBrowserDialog.SelectedPath;
+                    if (LoadCADFormats(folderBrowserDialog.SelectedPath))
+                    {
+                        FolderPath = folderBrowserDialog.SelectedPath;
+                    }
                 }
             }
         }
