@@ -9,10 +9,10 @@ namespace Autodesk.Bim360.RevitAPI.Adapters.DB
         {
         }
 
-        public byte Red { get; set; }
+        public byte Red { get { return Instance.Red; } set { Instance.Red = value; } }
 
-        public byte Green { get; set; }
+        public byte Green { get { return Instance.Green; } set { Instance.Green = value; } }
 
-        public byte Blue { get; set; }
+        public byte Blue { get { return Instance.Blue; } set { Instance.Blue = value; } }
     }
 }
