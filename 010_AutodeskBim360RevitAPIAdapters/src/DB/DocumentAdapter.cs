@@ -182,6 +182,10 @@ namespace Autodesk.Bim360.RevitAPI.Adapters.DB
         public void Dispose()
         {
             Instance.DocumentClosing -= InstanceOnDocumentClosing;
+            Instance.DocumentSaving -= InstanceOnDocumentSaving;
+            Instance.DocumentSavingAs -= InstanceOnDocumentSavingAs;
+            Instance.DocumentSaved -= InstanceOnDocumentSaved;
+            Instance.DocumentSavedAs -= InstanceOnDocumentSavedAs;
         }
 
         public IElement GetElement(string uniqueId)
