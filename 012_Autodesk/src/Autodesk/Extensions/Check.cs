@@ -53,7 +53,7 @@ namespace Autodesk.Extensions
         public static void IsIpAddress(string value, string argumentName)
         {
             IsNotNullOrWhitespace(value, argumentName);
-            var regex = new Regex(@"\b(25[0-5]|2[0-4][0-9]|[01]?[0-9][0-9]?)\.(25[0-5]|2[0-4][0-9]|[01]?[0-9][0-9]?)\.(25[0-5]|2[0-4][0-9]|[01]?[0-9][0-9]?)\.(25[0-5]|2[0-4][0-9]|[01]?[0-9][0-9]?)\b");
+            var regex = new Regex(@"\A(25[0-5]|2[0-4][0-9]|[01]?[0-9][0-9]?)\.(25[0-5]|2[0-4][0-9]|[01]?[0-9][0-9]?)\.(25[0-5]|2[0-4][0-9]|[01]?[0-9][0-9]?)\.(25[0-5]|2[0-4][0-9]|[01]?[0-9][0-9]?)\z");
             var matches = regex.Matches(value);
             if (matches.Count != 1)
                 throw new ArgumentException(value + " is not a valid IP address.", argumentName);
