@@ -387,7 +387,7 @@ namespace Autodesk.Extensions
 
                     //check if an enum string matches an actual enum - need to prevent this being done
                     //because it will break conversions to/from enums
-                    if (Enum.TryParse(attr.Value, out TEnum actualEnum) && !stringValue.Equals(actualEnum))
+                    if (Enum.TryParse(attr.Value, true, out TEnum actualEnum) && !stringValue.Equals(actualEnum))
                     {
                         throw new InvalidOperationException("String " + attr.Value + " directly refers to a different enum - parsing would be ambiguous");
                     }
