@@ -85,6 +85,46 @@ namespace Autodesk.Extensions
             {
                 return TypeCode.DateTime;
             }
+            else if (type == typeof(sbyte))
+            {
+                return TypeCode.SByte;
+            }
+            else if (type == typeof(short))
+            {
+                return TypeCode.Int16;
+            }
+            else if (type == typeof(ushort))
+            {
+                return TypeCode.UInt16;
+            }
+            else if (type == typeof(uint))
+            {
+                return TypeCode.UInt32;
+            }
+            else if (type == typeof(long))
+            {
+                return TypeCode.Int64;
+            }
+            else if (type == typeof(ulong))
+            {
+                return TypeCode.UInt64;
+            }
+            else if (type == typeof(float))
+            {
+                return TypeCode.Single;
+            }
+            else if (type == typeof(double))
+            {
+                return TypeCode.Double;
+            }
+            else if (type == typeof(decimal))
+            {
+                return TypeCode.Decimal;
+            }
+            else if (IntrospectionExtensions.GetTypeInfo(type).IsEnum)
+            {
+                return GetTypeCode(Enum.GetUnderlyingType(type));
+            }
             return  TypeCode.Object;
         }
 
