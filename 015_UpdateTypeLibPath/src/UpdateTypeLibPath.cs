@@ -71,7 +71,7 @@ namespace UpdateTypeLibPath
                         tlbFN = null;
                         try
                         {
-                            regKey2 = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\\\Autodesk\\\\Inventor\\\\RegistryVersion17.0", true);
+                            regKey2 = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\\\Autodesk\\\\Inventor\\\\RegistryVersion17.0", false);
                             // If the machine key is absent, regKey2 is null and this line throws.
                             // The catch leaves tlbFN null, so the header is never rewritten.
                             tlbFN = VBConversions.ToString(VBOperators.AddObject(regKey2.GetValue("InventorLocation"), "RxInventor.tlb"));
@@ -98,7 +98,7 @@ namespace UpdateTypeLibPath
                                 // Opening the writer truncates the header, so from here its
                                 // original text exists only in str.
                                 writer = new System.IO.StreamWriter(fn);
-                                writer.Write(str.Replace("RxInventor.tlb", tlbFN));
+                                writer.Write(str.Replace(tlbFN, "RxInventor.tlb").Replace("RxInventor.tlb", tlbFN));
                             }
                             catch (Exception)
                             {
