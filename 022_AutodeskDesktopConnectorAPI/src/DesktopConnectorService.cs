@@ -1034,8 +1034,11 @@ namespace Autodesk.DesktopConnector.API
                 return result;
             }
 
-            var backingStore = Registry.CurrentUser.OpenSubKey(@"Software\Autodesk\Autodesk Drive\");
-            var registeredWorkspaces = backingStore?.GetValue("Workspaces") as string[] ?? new string[0];
+            string[] registeredWorkspaces;
+            using (var backingStore = Registry.CurrentUser.OpenSubKey(@"Software\Autodesk\Autodesk Drive\"))
+            {
+                registeredWorkspaces = backingStore?.GetValue("Workspaces") as string[] ?? new string[0];
+            }
 
             foreach (var path in filePaths)
             {
