@@ -188,8 +188,10 @@ namespace Autodesk.DesktopConnector.API.ProxyService
 
             using (var baseKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, Environment.Is64BitOperatingSystem ? RegistryView.Registry64 : RegistryView.Registry32))
             {
-                var subKey = baseKey?.OpenSubKey(@"Software\Autodesk\Comet");
-                return subKey?.GetValue("InstallIdentity")?.ToString();
+                using (var subKey = baseKey?.OpenSubKey(@"Software\Autodesk\Comet"))
+                {
+                    return subKey?.GetValue("InstallIdentity")?.ToString();
+                }
             }
         }
 
