@@ -11,6 +11,7 @@ namespace Autodesk.Bim360.Revit.Addin.Support.Revit.Remoting
         private readonly IBasePathAssemblyLoadContextResolver _basePathResolver;
 
         public BasePathAssemblyLoadContext(IBasePathAssemblyLoadContextResolver resolver)
+            : base(isCollectible: true)
         {
             Check.IsNotNull(resolver, nameof(resolver));
             _basePathResolver = resolver;
