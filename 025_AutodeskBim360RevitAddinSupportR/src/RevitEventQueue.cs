@@ -37,6 +37,8 @@ public sealed class RevitEventQueue : IRevitEventQueue, IDisposable
 
     public void Dispose()
     {
+        if (!_disposed)
+            Shutdown();
         _disposed = true;
         _shutdown.Dispose();
     }
