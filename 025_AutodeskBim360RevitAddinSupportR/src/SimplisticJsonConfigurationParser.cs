@@ -31,6 +31,7 @@ public sealed class SimplisticJsonConfigurationParser : ISimplisticJsonConfigura
     public IDictionary<string, string> ParseJson(Stream stream)
     {
         _data.Clear();
+        _paths.Clear();
         // NOTE: This we do specifically need ourselves to parse the incoming JSON.
         var settings = _jsonSettingsProvider.CreateSerializerSettings();
         settings.DateParseHandling = DateParseHandling.None;
