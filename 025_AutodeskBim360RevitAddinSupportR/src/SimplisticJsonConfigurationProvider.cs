@@ -40,7 +40,7 @@ namespace Autodesk.Bim360.Revit.Addin.Support.Revit
             Data = jsonConfig.ToDictionary(x => x.Key, x => x.Value?
                 .Replace("{REVITYEAR}", revitYear)
                 .Replace("{ADDINFILEVERSION}", addinFileVersion)
-                .Replace("{REVITHELPLANGCODE}", helpLanguageCode));
+                .Replace("{REVITHELPLANGCODE}", helpLanguageCode), StringComparer.OrdinalIgnoreCase);
         }
     }
 }
