@@ -10,9 +10,9 @@ public class ColorAdapter : RevitAdapter<Color>, IColor
     {
     }
     
-    public byte Red { get; set; }
+    public byte Red { get => Instance.Red; set => Instance.Red = value; }
 
-    public byte Green { get; set; }
+    public byte Green { get => Instance.Green; set => Instance.Green = value; }
 
-    public byte Blue { get; set; }
+    public byte Blue { get => Instance.Blue; set => Instance.Blue = value; }
 }
