@@ -45,6 +45,10 @@ public sealed class DocumentAdapter : RevitAdapter<Document>, IDocument
     public void Dispose()
     {
         Instance.DocumentClosing -= InstanceOnDocumentClosing;
+        Instance.DocumentSaving -= InstanceOnDocumentSaving;
+        Instance.DocumentSavingAs -= InstanceOnDocumentSavingAs;
+        Instance.DocumentSaved -= InstanceOnDocumentSaved;
+        Instance.DocumentSavedAs -= InstanceOnDocumentSavedAs;
     }
 
     #endregion
