@@ -34,7 +34,7 @@ public class ElementAdapterBase<TRevit> : RevitAdapter<TRevit>, IElement
         }
         var bb = Instance.get_BoundingBox( view.ToRevit<View>() );
 
-        return new BoundingBoxXYZAdapter( bb );
+        return bb is null ? null : new BoundingBoxXYZAdapter( bb );
     }
 
     public string UniqueId => Instance.UniqueId;
