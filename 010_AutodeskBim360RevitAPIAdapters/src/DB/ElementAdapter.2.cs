@@ -29,7 +29,7 @@ namespace Autodesk.Bim360.RevitAPI.Adapters.DB
                 throw new System.ArgumentNullException("view");
             }
             var boundingBox = Instance.get_BoundingBox(view.ToRevit<View>());
-            return new BoundingBoxXYZAdapter(boundingBox);
+            return boundingBox == null ? null : new BoundingBoxXYZAdapter(boundingBox);
         }
     }
 }
