@@ -24,7 +24,11 @@ public class UpdateTypeLibPathTests
 
         Assert.Equal(0, code);
         Assert.Equal("", output);
-        Assert.Equal("#import \"C:\\\\Program Files\\\\App\\\\Bin\\\\RxInventor.tlb\" no_namespace\n", File.ReadAllText(header));
+        const string rewritten = "#import \"C:\\\\Program Files\\\\App\\\\Bin\\\\RxInventor.tlb\" no_namespace\n";
+        Assert.Equal(rewritten, File.ReadAllText(header));
+
+        run.Run(Exe, []); // a second run finds the path already in place
+        Assert.Equal(rewritten, File.ReadAllText(header));
     }
 
     [Fact]
