@@ -211,9 +211,9 @@ namespace Autodesk.Forge.Dm.Client
         private static IDictionary<string, ISet<string>> ParseQueryParams(string rawQueryString)
         {
             var queryParams = new Dictionary<string, ISet<string>>();
-            var params1 = rawQueryString.Split('&').Select(q => q.Split(new char[1] { '=' }, 2));
+            var keyValuePairs = rawQueryString.Split('&').Select(q => q.Split(new char[1] { '=' }, 2));
 
-            foreach (var value in params1)
+            foreach (var value in keyValuePairs)
             {
                 if (!string.IsNullOrWhiteSpace(value[0]))
                 {

@@ -12,7 +12,6 @@ public sealed class TokenAuthenticationHandler(ITokenProvider tokenProvider) : D
     {
         request.Headers.Authorization =
             await tokenProvider.GetAuthenticationHeader(cancellationToken).ConfigureAwait(false);
-        var response = await base.SendAsync(request, cancellationToken).ConfigureAwait(false);
-        return response;
+        return await base.SendAsync(request, cancellationToken).ConfigureAwait(false);
     }
 }

@@ -22,8 +22,8 @@ namespace Autodesk.Http.Pipeline
             if (context.RequestContext.Signer != null)
             {
                 //see if the use of this signer is disabled
-                var disabled = context.RequestContext.Request.GetPropertyValue<bool>(RestRequestPropertyConstants.RequestHeaderSigningControlPropertyName);
-                if (!disabled.HasValue || disabled.Value)
+                var signingEnabled = context.RequestContext.Request.GetPropertyValue<bool>(RestRequestPropertyConstants.RequestHeaderSigningControlPropertyName);
+                if (!signingEnabled.HasValue || signingEnabled.Value)
                 {
                     // Make sure the signer is applied after the entity has serialized the outgoing request
                     var token = await context.RequestContext.Signer.SignAsHeader(context, cancellationToken).ConfigureAwait(false);

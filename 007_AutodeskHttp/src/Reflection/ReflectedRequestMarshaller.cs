@@ -161,11 +161,11 @@ public abstract class ReflectedRequestMarshaller : RequestMarshallerBase
         Check.IsNotNull(context.RuntimeContext, nameof(context.RuntimeContext));
         Check.IsNotNull(context.RuntimeContext.CallingMethodInfo, nameof(context.RuntimeContext.CallingMethodInfo));
 
-        var xx = context.RuntimeContext.CallingMethodInfo.Name;
-        var index = xx.EndsWith("Async", StringComparison.OrdinalIgnoreCase) ? xx.Length - "Async".Length : -1;
-        var requestName = index != -1 ? xx.Substring(
+        var methodName = context.RuntimeContext.CallingMethodInfo.Name;
+        var index = methodName.EndsWith("Async", StringComparison.OrdinalIgnoreCase) ? methodName.Length - "Async".Length : -1;
+        var requestName = index != -1 ? methodName.Substring(
             startIndex: 0,
-            length: index) : xx;
+            length: index) : methodName;
 
         return Task.FromResult(requestName);
     }

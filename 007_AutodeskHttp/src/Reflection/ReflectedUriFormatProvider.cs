@@ -11,8 +11,7 @@ public class ReflectedUriFormatProvider : IReflectedUriFormatProvider
     /// <returns></returns>
     public string FormatPathVariable(object value)
     {
-        var result = value.ToString();
-        return result;
+        return value.ToString();
     }
 
     /// <summary>

@@ -74,7 +74,7 @@ namespace Autodesk.Forge.Dm.Client.Internal
 
         public static async Task<GetJobResponse> GetExportJobStatusResponse(this IContent invoker, BaseRequest baseRequest, JsonSerializerSettings serializerSettings, CancellationToken ctx)
         {
-            GetJobResponse marshaller = await invoker
+            GetJobResponse response = await invoker
                     .SendingNoBody
                     .WithProperties(baseRequest?.Properties)
                     .WithStandardForgeDmHeaders(baseRequest)
@@ -83,7 +83,7 @@ namespace Autodesk.Forge.Dm.Client.Internal
                     .SendAsync<GetJobResponse>(new ExportJobStatusResponseMarshaller(serializerSettings), ctx)
                     .ConfigureAwait(false);
 
-            return marshaller;
+            return response;
         }
 
         public static async Task<JsonApiResponse> SendAsJsonApi(this IContent invoker, BaseRequest baseRequest, ApiDocument body, JsonSerializerSettings serializerSettings, CancellationToken ctx)

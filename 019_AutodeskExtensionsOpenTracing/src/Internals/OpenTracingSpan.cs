@@ -9,11 +9,11 @@ namespace Autodesk.Extensions.OpenTracing.Internals;
 
 internal sealed class OpenTracingSpan : IOpenTracingSpan
 {
-    internal OpenTracingSpan(global::OpenTracing.ISpan openScope)
+    internal OpenTracingSpan(global::OpenTracing.ISpan openSpan)
     {
-        Check.IsNotNull(openScope, nameof(openScope));
+        Check.IsNotNull(openSpan, nameof(openSpan));
 
-        InternalOpenTracingSpan = openScope;
+        InternalOpenTracingSpan = openSpan;
     }
 
     internal global::OpenTracing.ISpan InternalOpenTracingSpan { get; }

@@ -23,8 +23,7 @@ namespace Autodesk.Http.Fluent.Implementation
         // IContentMarshaller.GetContent()
         public async Task<HttpContent> GetContent(CancellationToken ct)
         {
-            var output = await this.getContent.Invoke(ct).ConfigureAwait(false);
-            return output;
+            return await this.getContent.Invoke(ct).ConfigureAwait(false);
         }
     }
 }
