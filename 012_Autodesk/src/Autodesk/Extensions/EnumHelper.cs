@@ -374,7 +374,7 @@ namespace Autodesk.Extensions
             //load attributes on all enum values
             foreach (FieldInfo valueMember in enumFields)
             {
-                var stringValue = (TEnum)Enum.Parse(EnumType, valueMember.Name);
+                var enumValue = (TEnum)Enum.Parse(EnumType, valueMember.Name);
                 IEnumerable<EnumStringValueAttribute> attributes = valueMember.GetCustomAttributes<EnumStringValueAttribute>();
 
                 foreach (var attr in attributes)
@@ -382,12 +382,12 @@ namespace Autodesk.Extensions
                     if (!enumValueToString.ContainsKey(attr.GetType()))
                         enumValueToString.Add(attr.GetType(), new Dictionary<TEnum, string>());
 
-                    hasAttribute.AddToValueCollection(stringValue, attr.GetType());
-                    enumValueToString[attr.GetType()].Add(stringValue, attr.Value);
+                    hasAttribute.AddToValueCollection(enumValue, attr.GetType());
+                    enumValueToString[attr.GetType()].Add(enumValue, attr.Value);
 
                     //check if an enum string matches an actual enum - need to prevent this being done
                     //because it will break conversions to/from enums
-                    if (Enum.TryParse(attr.Value, true, out TEnum actualEnum) && !stringValue.Equals(actualEnum))
+                    if (Enum.TryParse(attr.Value, true, out TEnum actualEnum) && !enumValue.Equals(actualEnum))
                     {
                         throw new InvalidOperationException("String " + attr.Value + " directly refers to a different enum - parsing would be ambiguous");
                     }
@@ -395,15 +395,15 @@ namespace Autodesk.Extensions
                     if (!stringToEnumValue.ContainsKey(attr.Value))
                     {
                         //if this is the first time this string has been used, save it to the stringToEnumValue dict
-                        stringToEnumValue.Add(attr.Value, stringValue);
+                        stringToEnumValue.Add(attr.Value, enumValue);
                     }
                     else
                     {
                         //if a string has already been used make sure it refers to the same enum value
-                        if (!stringToEnumValue[attr.Value].Equals(stringValue))
+                        if (!stringToEnumValue[attr.Value].Equals(enumValue))
                         {
                             throw new InvalidOperationException(
-                                $"String {attr.Value} is already registered on {stringToEnumValue[attr.Value]} in {EnumType} - it can't be set again on {stringValue}");
+                                $"String {attr.Value} is already registered on {stringToEnumValue[attr.Value]} in {EnumType} - it can't be set again on {enumValue}");
                         }
                     }
                 }

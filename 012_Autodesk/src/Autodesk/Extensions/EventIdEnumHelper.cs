@@ -27,7 +27,7 @@ namespace Autodesk.Extensions
             //load attributes on all enum values
             foreach (FieldInfo valueMember in enumFields)
             {
-                var stringValue = (TEnum)Enum.Parse(EnumType, valueMember.Name);
+                var enumValue = (TEnum)Enum.Parse(EnumType, valueMember.Name);
                 Maybe<EventIdAttribute> attributes = valueMember.GetCustomAttributes<EventIdAttribute>().SingleOrMaybe();
 
                 if (attributes.HasNoValue)
@@ -35,7 +35,7 @@ namespace Autodesk.Extensions
                     throw new InvalidOperationException("Not all enum entries are marked with EventIdAttribute and therefore event ID cannot be inferred");
                 }
 
-                enumValueToInt[stringValue] = attributes.Value.Id;
+                enumValueToInt[enumValue] = attributes.Value.Id;
             }
 
             return enumValueToInt;
