@@ -43,12 +43,12 @@ public class ActiveModelUpdater : IActiveModelUpdater
         }
 
         _retryAttemptCount = 0;
-        bool success;
+        bool shouldRetry;
         do
         {
-            success = TryExecute(document);
+            shouldRetry = TryExecute(document);
         }
-        while (success);
+        while (shouldRetry);
     }
 
     private bool TryExecute(IDocument document)
@@ -113,7 +113,6 @@ public class ActiveModelUpdater : IActiveModelUpdater
     {
         var seconds = _dateTimeOffset.UtcNow.Subtract(loggedInAt).TotalSeconds;
 
-        var within = seconds < MaxTotalSecondsWaitingForDesktopConnector;
-        return within;
+        return seconds < MaxTotalSecondsWaitingForDesktopConnector;
     }
 }

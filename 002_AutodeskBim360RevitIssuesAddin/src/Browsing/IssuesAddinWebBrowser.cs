@@ -30,7 +30,7 @@ namespace Autodesk.Bim360.Revit.Issues.Addin.Browsing
 
         public static UInt32 ColorToUInt(System.Drawing.Color color)
         {
-            return (UInt32)(((UInt32)color.A << 24) | ((UInt32)color.R << 16) | ((UInt32)color.G << 8) | (UInt32)color.B);
+            return ((UInt32)color.A << 24) | ((UInt32)color.R << 16) | ((UInt32)color.G << 8) | (UInt32)color.B;
         }
 
         private void OnLoadError(object sender, LoadErrorEventArgs e)

@@ -35,7 +35,7 @@ namespace Autodesk.Bim360.Revit.Issues.Addin.Extensions
                     nameof(coordinates));
             }
 
-            var z = coordinates.Length == 2 ? 0 : coordinates[2];
+            var z = coordinates.Length == CoordinateLength2d ? 0 : coordinates[2];
 
             //We create this adapter to avoid constructing another method that will use an adpater.
             return new XYZAdapter(new Autodesk.Revit.DB.XYZ(coordinates[0], coordinates[1], z));

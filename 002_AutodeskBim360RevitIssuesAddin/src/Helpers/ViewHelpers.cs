@@ -95,9 +95,7 @@ namespace Autodesk.Bim360.Revit.Issues.Addin.Helpers
 
             var uiViews = uiDocument.GetOpenUIViews();
 
-            var firstOrDefault = uiViews.FirstOrDefault(x => x.ViewId.Equals(view.Id));
-
-            return firstOrDefault;
+            return uiViews.FirstOrDefault(x => x.ViewId.Equals(view.Id));
         }
 
         /// <inheritdoc/>
@@ -207,9 +205,7 @@ namespace Autodesk.Bim360.Revit.Issues.Addin.Helpers
 
             bool predicate(IView view)
             {
-                var foundView = view.UniqueId == viewableId;
-
-                return foundView;
+                return view.UniqueId == viewableId;
             }
 
             var foundView = FindViewInDocumentByPredicate(uiDocument, predicate);

@@ -106,14 +106,14 @@ namespace Autodesk.Bim360.Revit.Issues.Addin.Views
                 {
                     // The help link is placed into the localized text as argument zero and
                     // formatted with the current culture.
-                    var hardcoreLink = _helpLinkProvider.GetHelpLink(Constants.CustomViewHID);
+                    var helpLink = _helpLinkProvider.GetHelpLink(Constants.CustomViewHID);
                     _requestCoordinator.Make(
                         new NotifyRequest(
                             "info",
                             string.Format(
                                 provider: CultureInfo.CurrentCulture,
                                 format: AddinResources.CustomViewNotificationText,
-                                arg0: hardcoreLink)));
+                                arg0: helpLink)));
                 }
             }
 
