@@ -6,13 +6,12 @@ namespace Autodesk.Bim360.RevitAPI.Adapters.Helpers
     {
         public static TRet Convert<TSrc, TRet>(this TSrc input) where TSrc : Enum where TRet : Enum
         {
-            string? empty = Enum.GetName(typeof(TSrc), (object)input);
-            if (empty == null)
+            string? name = Enum.GetName(typeof(TSrc), (object)input);
+            if (name == null)
             {
                 throw new ArgumentException($"The value {input} is not a valid value of the enumeration {typeof(TSrc)}.");
             }
-            TRet ret = (TRet)Enum.Parse(typeof(TRet), empty);
-            return ret;
+            return (TRet)Enum.Parse(typeof(TRet), name);
         }
     }
 }

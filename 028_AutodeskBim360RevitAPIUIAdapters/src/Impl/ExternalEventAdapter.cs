@@ -17,9 +17,7 @@ public sealed class ExternalEventAdapter : RevitAdapter<Revit.UI.ExternalEvent>,
     {
 
         var revitResponseType = Instance.Raise();
-        var pResponse         = revitResponseType.Convert<Revit.UI.ExternalEventRequest, ExternalEventRequest>();
-
-        return pResponse;
+        return revitResponseType.Convert<Revit.UI.ExternalEventRequest, ExternalEventRequest>();
     }
 
     #endregion

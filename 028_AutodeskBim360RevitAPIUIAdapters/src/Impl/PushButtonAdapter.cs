@@ -49,9 +49,7 @@ public class PushButtonAdapter : RevitAdapter<Revit.UI.PushButton>, IPushButton
 
         if (revitContextualHelp != null)
         {
-            var pContextualHelp = new ContextualHelpAdapter(revitContextualHelp);
-
-            return pContextualHelp;
+            return new ContextualHelpAdapter(revitContextualHelp);
         }
 
         return null;

@@ -131,10 +131,10 @@ namespace Autodesk.Bim360.RevitAPIUI.Adapters.Impl
             var revitSender = (Autodesk.Revit.UI.UIApplication)sender;
             var theApp = new UIApplicationAdapter(revitSender, _viewFactory);
             // Wraps e.CurrentActiveView, which is the view that has just become active.
-            var thePreviousView = _viewAdapterCache.GetOrAdd(e.CurrentActiveView);
+            var theActiveView = _viewAdapterCache.GetOrAdd(e.CurrentActiveView);
             var theDocument = _documentAdapterCache.GetOrAdd(e.Document);
 
-            ViewActivated?.Invoke(theApp, new ViewActivatedEventArgsAdapter(thePreviousView, theDocument));
+            ViewActivated?.Invoke(theApp, new ViewActivatedEventArgsAdapter(theActiveView, theDocument));
         }
 
         private void HandleViewActivating(object sender, Autodesk.Revit.UI.Events.ViewActivatingEventArgs e)

@@ -220,9 +220,7 @@ public sealed class DocumentAdapter : RevitAdapter<Document>, IDocument
 
         var instance = d.ToRevit();
 
-        var instanceEquals = Instance.Equals( instance );
-
-        return instanceEquals;
+        return Instance.Equals( instance );
     }
 
     #region Private Implementation details

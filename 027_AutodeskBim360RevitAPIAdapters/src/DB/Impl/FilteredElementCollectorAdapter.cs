@@ -28,8 +28,7 @@ namespace Autodesk.Bim360.RevitAPI.Adapters.DB.Impl
                 return null;
             }
 
-            var adapter = _filteredElementFactory.CreateAdapter(element);
-            return adapter;
+            return _filteredElementFactory.CreateAdapter(element);
         }
 
         public IEnumerator<IElement> GetEnumerator()

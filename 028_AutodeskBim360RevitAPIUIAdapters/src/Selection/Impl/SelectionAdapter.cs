@@ -31,9 +31,7 @@ public class SelectionAdapter : RevitAdapter<Revit.UI.Selection.Selection>, ISel
         var filter      = new SelectionFilterAdapterIn(selectionFilter);
 
         var reference = Instance.PickObject(revitObject, filter, statusPrompt);
-        var vReference = new ReferenceAdapter(reference);
-
-        return vReference;
+        return new ReferenceAdapter(reference);
     }
 
     public IReference PickObject(ObjectType objectType, string statusPrompt)
@@ -41,9 +39,7 @@ public class SelectionAdapter : RevitAdapter<Revit.UI.Selection.Selection>, ISel
         var revitObject = objectType.Convert<ObjectType, Revit.UI.Selection.ObjectType>();
 
         var reference = Instance.PickObject(revitObject, statusPrompt);
-        var vReference = new ReferenceAdapter(reference);
-
-        return vReference;
+        return new ReferenceAdapter(reference);
     }
 
     public bool TryPickObject(ObjectType objectType, ISelectionFilter selectionFilter, string statusPrompt,
