@@ -364,7 +364,7 @@ namespace Autodesk.Bim360.DesktopConnector.Issues
                 {
                     // The null-forgiving operator assumes Serialize never returns null here; the
                     // identifier string is the same for every triplet.
-                    return new PermanentId(_serializer.Serialize(x, false)!, "5654d41f-40ca-4746-820c-fe8e9fa605ca");
+                    return new PermanentId(_serializer.Serialize(x, false)!, PermanentId.DesktopConnectorProviderId);
                 });
             var permanentIdsEncoded = permanentIds.Select(
                 x =>

@@ -29,13 +29,13 @@ public static class ServiceProviderExtensions
         LogTextFormatter logTextFormatter = serviceProvider.Create<LogTextFormatter>();
         LogEventSink logEventSink = serviceProvider.Create<LogEventSink>(logTextFormatter);
 
-        Logger loggerFactory = new LoggerConfiguration().MinimumLevel.Is(LogEventLevel.Debug)
+        Logger serilogLogger = new LoggerConfiguration().MinimumLevel.Is(LogEventLevel.Debug)
             .WriteTo.Sink(logEventSink)
             .CreateLogger();
         // GetRequiredService throws InvalidOperationException if no ILoggerFactory is registered.
-        ILoggerFactory? loggerFactorySerilog = serviceProvider.GetRequiredService<ILoggerFactory>();
+        ILoggerFactory? loggerFactory = serviceProvider.GetRequiredService<ILoggerFactory>();
         // Passing true hands ownership to the factory, so disposing the factory also disposes this
         // Serilog logger.
-        loggerFactorySerilog.AddSerilog((global::Serilog.ILogger)loggerFactory, true);
+        loggerFactory.AddSerilog((global::Serilog.ILogger)serilogLogger, true);
     }
 }

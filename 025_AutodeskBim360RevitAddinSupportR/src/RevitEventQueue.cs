@@ -134,8 +134,8 @@ public sealed class RevitEventQueue : IRevitEventQueue, IDisposable
         var ct = _shutdown.Token;
         while (await _workQueue.OutputAvailableAsync(ct).ConfigureAwait(false))
         {
-            var e = await _workQueue.DequeueAsync(ct).ConfigureAwait(false);
-            await e.Run(ct).ConfigureAwait(false);
+            var runner = await _workQueue.DequeueAsync(ct).ConfigureAwait(false);
+            await runner.Run(ct).ConfigureAwait(false);
         }
     }
 

@@ -35,11 +35,11 @@ public sealed class SimplisticJsonConfigurationParser : ISimplisticJsonConfigura
         // NOTE: This we do specifically need ourselves to parse the incoming JSON.
         var settings = _jsonSettingsProvider.CreateSerializerSettings();
         settings.DateParseHandling = DateParseHandling.None;
-        var sr = JsonSerializer.Create(settings);
+        var serializer = JsonSerializer.Create(settings);
         using (var reader = new StreamReader(stream))
         using (var jsonReader = new JsonTextReader(reader))
         {
-            var jsonConfig = sr.Deserialize<JObject>(jsonReader);
+            var jsonConfig = serializer.Deserialize<JObject>(jsonReader);
             if (jsonConfig != null)
             {
                 VisitObject(jsonConfig);

@@ -8,9 +8,9 @@ namespace Autodesk.Bim360.Revit.Addin.Support.Revit
     {
         public static IRevitApplication? GetOurApplication<T>(this UIApplication application) where T : IRevitApplication
         {
-            foreach (var uiApplication in application.LoadedApplications)
+            foreach (var loadedApplication in application.LoadedApplications)
             {
-                if (uiApplication is T t)
+                if (loadedApplication is T t)
                 {
                     return t;
                 }

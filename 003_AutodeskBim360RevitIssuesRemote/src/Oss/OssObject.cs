@@ -30,8 +30,7 @@ public sealed class OssObject
 #pragma warning restore CA1303
         }
 
-        const string urnPrefix = UrnPrefix;
-        string urn = ossUrn.Replace(urnPrefix, string.Empty);
+        string urn = ossUrn.Replace(UrnPrefix, string.Empty);
         // After the prefix is removed, splitting "bkt/photo.png" gives ["bkt", "photo.png"];
         // everything after the first slash stays in the object name, so "bkt/dir/x" yields ObjectName "dir/x".
         string[] urnParts = urn.Split(new[] { '/' }, 2);

@@ -7,7 +7,7 @@ namespace Autodesk.Bim360.Revit.Issues.Shared.Configuration
     [Obsolete("Use strongly typed configuration")]
     public class EnvironmentConfigProvider : MarshalByRefObject, IEnvironmentConfigProvider
     {
-        private const LogLevel DefaultLotLevel = LogLevel.Information;
+        private const LogLevel DefaultLogLevel = LogLevel.Information;
         private const string EnvironmentPlaceholder = "{ENV}";
 
         private readonly IEnvironmentProvider _environmentProvider;
@@ -163,7 +163,7 @@ namespace Autodesk.Bim360.Revit.Issues.Shared.Configuration
 
                 if (!Enum.TryParse(setting, true, out LogLevel logLevel))
                 {
-                    return DefaultLotLevel;
+                    return DefaultLogLevel;
                 }
 
                 return logLevel;

@@ -16,8 +16,8 @@ namespace Autodesk.Bim360.Revit.Issues.Shared.Adapters.System.IO
         public List<IFileInfo> GetFiles(string searchPattern)
         {
             var files = _directoryInfo.GetFiles(searchPattern);
-            var fileInfo = new List<IFileInfo>(files.Select(file => new FileInfoAdapter(file)).ToList());
-            return fileInfo;
+            var fileInfos = new List<IFileInfo>(files.Select(file => new FileInfoAdapter(file)).ToList());
+            return fileInfos;
         }
     }
 }

@@ -7,8 +7,8 @@ namespace Autodesk.Bim360.Revit.Issues.Shared.Adapters.System.IO
         public IFileInfo Create(string path)
         {
             var fileInfo = new FileInfo(path);
-            var directoryAdapter = new FileInfoAdapter(fileInfo);
-            return directoryAdapter;
+            var fileInfoAdapter = new FileInfoAdapter(fileInfo);
+            return fileInfoAdapter;
         }
     }
 }
