@@ -233,8 +233,14 @@ public sealed class HostProcess : IDisposable
     {
         if (!_process.HasExited)
         {
-            _process.StandardInput.WriteLine("quit");
-            _process.StandardInput.Close();
+            try
+            {
+                _process.StandardInput.WriteLine("quit");
+                _process.StandardInput.Close();
+            }
+            catch (IOException) // it exited after the check
+            {
+            }
             if (!_process.WaitForExit(15000))
                 _process.Kill(true);
         }
