@@ -11,7 +11,7 @@ public class StartTests(HostFixture fixture) : IClassFixture<HostFixture>
     private string LocalModel => fixture.ModelFile("Sketch", "/models/Sketch.rvt");
 
     [Fact]
-    public void J1_start_shows_the_ribbon_and_registers_the_panes_and_quit_shuts_down()
+    public void Start_shows_the_ribbon_and_registers_the_panes_and_quit_shuts_down()
     {
         var host = fixture.Start().Send("quit"); // the host reads its first command before it loads the add-in
         host.WaitFor("shut down");
@@ -27,7 +27,7 @@ public class StartTests(HostFixture fixture) : IClassFixture<HostFixture>
     }
 
     [Fact]
-    public void J2_the_issues_button_toggles_the_issues_pane_once_a_model_is_open()
+    public void The_issues_button_toggles_the_issues_pane_once_a_model_is_open()
     {
         using var host = fixture.Start();
         host.Send("press Issues");
@@ -42,7 +42,7 @@ public class StartTests(HostFixture fixture) : IClassFixture<HostFixture>
     }
 
     [Fact]
-    public void J3_the_overview_button_toggles_the_overview_pane()
+    public void The_overview_button_toggles_the_overview_pane()
     {
         using var host = fixture.Start();
         host.Send($"open {LocalModel}", "press Overview", "panes");
@@ -54,7 +54,7 @@ public class StartTests(HostFixture fixture) : IClassFixture<HostFixture>
     }
 
     [Fact]
-    public void J5_reload_needs_a_shown_pane_and_reloads_it_once_the_model_is_known()
+    public void Reload_needs_a_shown_pane_and_reloads_it_once_the_model_is_known()
     {
         using var host = fixture.Start();
         host.Send($"open {LocalModel}", "press Reload");
@@ -68,7 +68,7 @@ public class StartTests(HostFixture fixture) : IClassFixture<HostFixture>
     }
 
     [Fact]
-    public void J10_sign_in_state_and_token_come_from_the_host_sign_in()
+    public void Sign_in_state_and_token_come_from_the_host_sign_in()
     {
         using var host = fixture.Start();
         host.Send("call issues GetIsLoggedIn", "call issues SignIn");
@@ -83,7 +83,7 @@ public class StartTests(HostFixture fixture) : IClassFixture<HostFixture>
     }
 
     [Fact]
-    public void J11_a_notification_reaches_the_page_callback()
+    public void A_notification_reaches_the_page_callback()
     {
         using var host = fixture.Start();
         host.Send("call issues Notify [\"info\",\"lost\"]", "call issues SetNotificationCallback", "call issues Notify [\"warning\",\"hello\"]");
@@ -92,7 +92,7 @@ public class StartTests(HostFixture fixture) : IClassFixture<HostFixture>
     }
 
     [Fact]
-    public void J12_the_launchers_open_the_browser_and_help_and_run_the_about_box_up_to_its_window()
+    public void The_launchers_open_the_browser_and_help_and_run_the_about_box_up_to_its_window()
     {
         using var host = fixture.Start();
         host.Send("call issues LaunchBrowser [\"https://example.com/docs\",false]", "call issues LaunchHelp [\"HID_X\"]", "call issues LaunchHelp", "call issues LaunchInformation");

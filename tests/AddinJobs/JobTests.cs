@@ -22,7 +22,7 @@ public class JobTests(HostFixture fixture) : IClassFixture<HostFixture>
     private string LastActiveModel { get; set; }
 
     [Fact]
-    public void J6_the_active_model_comes_from_the_cloud_and_a_model_not_in_the_cloud_is_an_error()
+    public void The_active_model_comes_from_the_cloud_and_a_model_not_in_the_cloud_is_an_error()
     {
         using var host = OpenTower();
         var model = LastActiveModel;
@@ -35,7 +35,7 @@ public class JobTests(HostFixture fixture) : IClassFixture<HostFixture>
     }
 
     [Fact]
-    public void J6_a_model_opened_from_the_file_sync_drive_gets_its_cloud_ids_from_the_drive()
+    public void A_model_opened_from_the_file_sync_drive_gets_its_cloud_ids_from_the_drive()
     {
         using var host = fixture.Start();
         host.Send("login USER1 token1", $"open {fixture.ModelFile("TowerOnDrive", fixture.TowerFile)}", "idle", "press Issues");
@@ -46,7 +46,7 @@ public class JobTests(HostFixture fixture) : IClassFixture<HostFixture>
     }
 
     [Fact]
-    public void J7_push_pins_are_drawn_in_3D_and_2D_and_a_click_reaches_the_page()
+    public void Push_pins_are_drawn_in_3D_and_2D_and_a_click_reaches_the_page()
     {
         using var host = fixture.Start();
         host.Send($"open {fixture.ModelFile("Tower", "Tower.rvt", HostFixture.Tower)}", "view Level 1", "view {3D}");
@@ -69,7 +69,7 @@ public class JobTests(HostFixture fixture) : IClassFixture<HostFixture>
     }
 
     [Fact]
-    public void J7_pins_on_an_unpublished_2D_view_are_placed_by_its_outline_and_so_are_pins_on_a_sheet()
+    public void Pins_on_an_unpublished_2D_view_are_placed_by_its_outline_and_so_are_pins_on_a_sheet()
     {
         const string plan = "b0000000-0000-4000-8000-000000000000-00000999", sheet = "c0000000-0000-4000-8000-000000000000-00000aaa";
         const string pin = """{\"identifier\":\"5b0c9f3e-7d21-4c8a-b0e4-1f2a3b4c5d01\",\"rawIssue\":{\"modelUrn\":\"urn:adsk.wipprod:dm.lineage:Model01\",\"viewableData\":{\"is3D\":false,\"viewableId\":\"ID\"}}}""";
@@ -87,7 +87,7 @@ public class JobTests(HostFixture fixture) : IClassFixture<HostFixture>
     }
 
     [Fact]
-    public void J9_with_the_addins_view_always_used_a_click_on_a_3D_pin_opens_that_view()
+    public void With_the_addins_view_always_used_a_click_on_a_3D_pin_opens_that_view()
     {
         using var host = OpenTower();
         host.Send("call issues LaunchViewSettings", "idle", "call viewsettings PutSettings [{\"alwaysUseIssuesAddinView\":true}]",
@@ -98,7 +98,7 @@ public class JobTests(HostFixture fixture) : IClassFixture<HostFixture>
     }
 
     [Fact]
-    public void J8_an_issue_is_created_on_the_picked_element_of_a_published_view()
+    public void An_issue_is_created_on_the_picked_element_of_a_published_view()
     {
         using var host = fixture.Start();
         host.Send($"open {fixture.ModelFile("Tower", "Tower.rvt", HostFixture.Tower, elements: "[\"Wall 1\", \"Door 2\"]")}");
@@ -134,7 +134,7 @@ public class JobTests(HostFixture fixture) : IClassFixture<HostFixture>
     }
 
     [Fact]
-    public void J9_filters_and_settings_are_kept_for_the_next_session()
+    public void Filters_and_settings_are_kept_for_the_next_session()
     {
         string userData;
         using (var host = fixture.Start())
@@ -159,7 +159,7 @@ public class JobTests(HostFixture fixture) : IClassFixture<HostFixture>
     }
 
     [Fact]
-    public void J4_associated_models_are_picked_from_the_file_sync_drive()
+    public void Associated_models_are_picked_from_the_file_sync_drive()
     {
         using var host = OpenTower();
         host.Send("call issues AddModels", "idle", "call associatedmodels IsDesktopConnectorAvailable", "call associatedmodels GetFolderContents [\"/Acme/Tower/Models\"]");
@@ -178,7 +178,7 @@ public class JobTests(HostFixture fixture) : IClassFixture<HostFixture>
     }
 
     [Fact]
-    public void J13_the_overview_keeps_statuses_and_tolerance_per_project()
+    public void The_overview_keeps_statuses_and_tolerance_per_project()
     {
         using var host = OpenTower();
         host.Send("press Overview", "call overview GetOverviewModel");
@@ -195,7 +195,7 @@ public class JobTests(HostFixture fixture) : IClassFixture<HostFixture>
     }
 
     [Fact]
-    public void J14_view_online_shows_the_models_and_keeps_coordination_spaces()
+    public void View_online_shows_the_models_and_keeps_coordination_spaces()
     {
         using var host = OpenTower();
         host.Send("call issues LaunchViewOnline [{\"userHasMcAccess\":true,\"isAccProject\":true}]", "idle",
@@ -214,7 +214,7 @@ public class JobTests(HostFixture fixture) : IClassFixture<HostFixture>
     }
 
     [Fact]
-    public void J15_the_page_is_refreshed_through_its_callback_until_reset()
+    public void The_page_is_refreshed_through_its_callback_until_reset()
     {
         using var host = OpenTower();
         host.Send("call issues SetRefreshCallback", "call issues RefreshPageContents");
@@ -227,7 +227,7 @@ public class JobTests(HostFixture fixture) : IClassFixture<HostFixture>
     }
 
     [Fact]
-    public void J16_background_work_tells_whether_an_issue_can_be_created_on_the_active_view()
+    public void Background_work_tells_whether_an_issue_can_be_created_on_the_active_view()
     {
         using var host = OpenTower();
         // {3D} was activated before the model loaded; its unique id is not among the published viewables of the model's version
