@@ -45,8 +45,7 @@ namespace Autodesk.Http.CircuitBreaker
 
 		protected override bool CloseCircuit(IRestClientContext context, CircuitBreakInfo existingBreak)
 		{
-			var original = Interlocked.CompareExchange(ref _currentBreak, null, existingBreak);
-			return original != null && ReferenceEquals(original, existingBreak);
+			return ReferenceEquals(Interlocked.CompareExchange(ref _currentBreak, null, existingBreak), existingBreak);
 		}
 	}
 }

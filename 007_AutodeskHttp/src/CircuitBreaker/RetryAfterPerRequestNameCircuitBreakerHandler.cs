@@ -46,7 +46,7 @@ namespace Autodesk.Http.CircuitBreaker
 
 		protected override bool CloseCircuit(IRestClientContext context, CircuitBreakInfo existingBreak)
 		{
-			return ((ICollection<KeyValuePair<string, CircuitBreakInfo>>)_circuitBreaks).Remove(new KeyValuePair<string, CircuitBreakInfo>(context.RequestContext.RequestName, existingBreak));
+			return _circuitBreaks.TryRemove(new KeyValuePair<string, CircuitBreakInfo>(context.RequestContext.RequestName, existingBreak));
 		}
 	}
 }
