@@ -6,7 +6,7 @@ namespace Autodesk.Http
 {
     public static class HttpResponseHeadersExtensions
     {
-        public static DateTimeOffset? GetExpires(this HttpResponseHeaders headers)
+        public static DateTimeOffset? GetExpires(this HttpContentHeaders headers)
         {
             if (!headers.TryGetValue(HeaderNames.Expires, out string expiresString))
             {
