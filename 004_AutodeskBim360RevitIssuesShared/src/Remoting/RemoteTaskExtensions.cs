@@ -9,7 +9,7 @@ namespace Autodesk.Bim360.Revit.Issues.Shared.Remoting
         /// Waits for the remote task to complete using an <see cref="IRemoteTaskCompletionSource{T}"/>,
         /// and on completion copies the results into a local <see cref="Task{T}"/>.
         /// </summary>
-        static async Task<T> Complete<T>(this IRemoteTask<T> remoteTask, CancellationToken ct)
+        public static async Task<T> Complete<T>(this IRemoteTask<T> remoteTask, CancellationToken ct)
         {
             var result = new RemoteTaskCompletionSource<T>(ct);
 
